@@ -49,7 +49,7 @@ namespace WDAutoStartManage
 
         static void timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-
+            CheckVersion();
         }
 
         private static void CheckVersion()
