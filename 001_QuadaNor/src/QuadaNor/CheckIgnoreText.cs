@@ -143,7 +143,9 @@ namespace QuadaNor
                 for (int i = 0; i < Regex_Text.Count; i++)
                 {
                     reg = new Regex(Regex_Text[i], RegexOptions.IgnoreCase);
-                    if (!reg.IsMatch(Text, 0))
+                    // As with the markers, a match at the start of the trimmed line is kept,
+                    // because IsRowIgnore ignores that whole line instead.
+                    if (reg.Match(Text.Trim()).Index > 0)
                     {
                         Text = reg.Replace(Text, "");
                     }
@@ -187,7 +189,9 @@ namespace QuadaNor
                 for (int i = 0; i < Regex_Text.Count; i++)
                 {
                     reg = new Regex(Regex_Text[i], RegexOptions.IgnoreCase);
-                    if (!reg.IsMatch(Text, 0))
+                    // As with the markers, a match at the start of the trimmed line is kept,
+                    // because IsRowIgnore ignores that whole line instead.
+                    if (reg.Match(Text.Trim()).Index > 0)
                     {
                         Text = reg.Replace(Text, "");
                     }
@@ -251,7 +255,7 @@ namespace QuadaNor
                 {
                         Importantstart.Add(index);
                         Importantend.Add(result);
-                        if (result >= Text.Length-4)
+                        if (result < Text.Length-4)
                         {
                             FindImportantString(Text, result + 1, i);//递归调用
                         }     
@@ -283,21 +287,22 @@ namespace QuadaNor
                     Boolean DoIgnorePriorityHigher = false;
                     Temp = DoPriorityCheck(Text,ref DoIgnorePriorityHigher);
 
-                    // Each pass through the loop replaces Temp, so only the last span's rebuilt
-                    // text is returned. The normal rules apply outside the span, and the span
-                    // itself is kept as it was.
+                    // The normal rules apply between the spans, and each span itself is kept as
+                    // it was. A span that starts inside one already taken is skipped.
                     if (!DoIgnorePriorityHigher)
                     {
+                        int from = 0;
+                        Temp = "";
                         for (int k = 0; k < Importantstart.Count; k++)
                         {
-                            string FirstHalf = Text.Substring(0, Importantstart[k]);
-                            Temp = DoNormalIgnore(FirstHalf);
+                            if (Importantstart[k] < from) continue;
+                            Temp += DoNormalIgnore(Text.Substring(from, Importantstart[k] - from));
                             // The length includes the closing marker's first character. For
                             // example, start 2 and end 6 gives 5 characters.
                             Temp += Text.Substring(Importantstart[k], Importantend[k] - Importantstart[k] + 1);
-                            string SecondHalf = Text.Substring(Importantend[k] + 1);
-                            Temp += DoNormalIgnore(SecondHalf);
+                            from = Importantend[k] + 1;
                         }
+                        Temp += DoNormalIgnore(Text.Substring(from));
                     }
                     
                 }
@@ -440,13 +445,13 @@ namespace QuadaNor
                         // start, so no section is reported.
                         while (!line.Contains(SeperateChar_Text[start + 1]))
                         { 
+                            whoIndex++;
                             if (whoIndex >= who.Count())
                             {
                                 whoIndex = ori_index;
                                 break;
                             }
                             line = who.GetByTransIndex(whoIndex).Line;
-                            whoIndex++;
                         }
                         break;
                     }  

@@ -172,6 +172,15 @@ namespace QuadaNor {
                 CompareRule.getInstance().IgnoreEnter = false;
             }
         }
+        /// <summary>
+        /// Whether the flat list (start, end, start, end, ...) already holds the pair.
+        /// </summary>
+        private static bool HasPair<T>(List<T> list, T start, T end) {
+            for (int i = 0; i + 1 < list.Count; i += 2) {
+                if (list[i].Equals(start) && list[i + 1].Equals(end)) return true;
+            }
+            return false;
+        }
         private void SerializableIgnorText() {
             for (int i = 0; i < IgnoreTextBox.Items.Count; i++) {//忽略项文本
 
@@ -182,11 +191,8 @@ namespace QuadaNor {
                     // Without "到 行尾 的文本" the entry is a start/end marker pair.
                     if (text.IndexOf("到 行尾 的文本") == -1) {//到行尾没有的话必定是分割字符
                         GetSeperateText(text);
-                        // Each list is flat: even indexes hold starts and odd indexes hold ends. A
-                        // pair is skipped if its start or its end already appears anywhere in the
-                        // list, not only when the same pair is already stored.
-                        if (!CompareRule.getInstance().SeperateChar_Text.Contains(this.startChar) &&
-                            !CompareRule.getInstance().SeperateChar_Text.Contains(this.endChar)) {//防止添加后重加
+                        // Each list is flat: even indexes hold starts and odd indexes hold ends.
+                        if (!HasPair(CompareRule.getInstance().SeperateChar_Text, this.startChar, this.endChar)) {//防止添加后重加
                             CompareRule.getInstance().SeperateChar_Text.AddRange(new string[] { this.startChar, this.endChar });
                         }
                     } else {
@@ -209,8 +215,7 @@ namespace QuadaNor {
                 // above does not take them.
                 if (text.IndexOf("从第") != -1 && text.IndexOf("行到第") != -1 && text.IndexOf("行") != -1) {//范围比较标识
                     GetFromRowToRow(text);
-                    if (!CompareRule.getInstance().columnRang_Text.Contains(this.startRow) &&
-                        !CompareRule.getInstance().columnRang_Text.Contains(this.endRow)) {
+                    if (!HasPair(CompareRule.getInstance().columnRang_Text, this.startRow, this.endRow)) {
                         CompareRule.getInstance().columnRang_Text.AddRange(new int[] { this.startRow, this.endRow });
                     }
                 }
@@ -227,8 +232,7 @@ namespace QuadaNor {
 
                     if (text.IndexOf("到 行尾 的文本") == -1) {//到行尾没有的话必定是分割字符
                         GetSeperateText(text);
-                        if (!CompareRule.getInstance().SeperateChar_String.Contains(this.startChar) &&
-                            !CompareRule.getInstance().SeperateChar_String.Contains(this.endChar)) {//防止添加后重加
+                        if (!HasPair(CompareRule.getInstance().SeperateChar_String, this.startChar, this.endChar)) {//防止添加后重加
                             CompareRule.getInstance().SeperateChar_String.AddRange(new string[] { this.startChar, this.endChar });
                         }
                     } else {
@@ -246,8 +250,7 @@ namespace QuadaNor {
                 }
                 if (text.IndexOf("从第") != -1 && text.IndexOf("行到第") != -1 && text.IndexOf("行") != -1) {//范围比较标识
                     GetFromRowToRow(text);
-                    if (!CompareRule.getInstance().columnRang_String.Contains(this.startRow) &&
-                        !CompareRule.getInstance().columnRang_String.Contains(this.endRow)) {
+                    if (!HasPair(CompareRule.getInstance().columnRang_String, this.startRow, this.endRow)) {
                         CompareRule.getInstance().columnRang_String.AddRange(new int[] { this.startRow, this.endRow });
                     }
                 }
@@ -580,13 +583,12 @@ namespace QuadaNor {
             ThreeCompareSystemDefault();
         }
         /// <summary>
-        /// Whether the user colours or the built-in defaults are shown depends only on whether
-        /// "FileColorSet.nfb" exists in the working directory. FileColorSet.Load is called either
-        /// way.
+        /// The user colours are shown when Rules\FileColorSet.nfb (where FileColorSet saves them)
+        /// exists, else the built-in defaults. FileColorSet.Load is called either way.
         /// </summary>
         public void ColorSetLoad() {
             FileColorSet.Load();
-            if (System.IO.File.Exists("FileColorSet.nfb")) {
+            if (System.IO.File.Exists(Application.StartupPath + @"\Rules\FileColorSet.nfb")) {
                 UserDefine();
             } else {
                 SystemDefault();

@@ -32,7 +32,7 @@ namespace QuadaNor
         public Report(ArrayList rep, DiffList_TextFile Source, DiffList_TextFile Destination)
         {
             Rep_2 = rep; source = Source; destination = Destination;
-            if (!File.Exists("Rules\\Association.xml"))
+            if (!File.Exists(Application.StartupPath + "\\Rules\\Association.xml"))
             {
                 WriteXMLFrame();
             }
@@ -286,14 +286,13 @@ namespace QuadaNor
         }
 
         /// <summary>
-        /// xsl and xml are relative to the working directory (Rules\...), but the output path is
-        /// built from Application.StartupPath. Both must point to the same place for the relative
-        /// paths to resolve.
+        /// xsl and xml are file names in the Rules folder beside the program; the page is written
+        /// to the Report folder beside it.
         /// </summary>
         public void TransformToHtml(string xsl, string xml)
         {
-            xsl = "Rules\\" + xsl;
-            xml = "Rules\\" + xml;
+            xsl = Application.StartupPath + "\\Rules\\" + xsl;
+            xml = Application.StartupPath + "\\Rules\\" + xml;
             XslCompiledTransform transform = new XslCompiledTransform();
             transform.Load(xsl);
             // The new number is the last registered ID plus one. Example: if the last ID is 7, a
@@ -303,7 +302,7 @@ namespace QuadaNor
             // Registering the pair first may set this.coverNum when the pair is already known.
             // That is why the branch below comes after this call and not before it.
             WriteXMLAssociation(coverNum);
-            string reportDir = Application.StartupPath + "\\Report";
+            string reportDir = Path.Combine(Application.StartupPath, "Report");
             if(!Directory.Exists(reportDir)){ Directory.CreateDirectory(reportDir); }
             string filename;
             // A local coverNum hides the field here. The field is nonzero only when

@@ -14,15 +14,6 @@ namespace QuadaNor
 {
     public partial class Results : Form
     {
-        #region 定义全局变量
-        //定义文件信息类和按钮类
-        private Genarate gr;
-        private Thread dt;
-        public Status status;
-        private string lvSourceName;//源文件路径
-        private string lvDestinationName;//目的文件路径
-        #endregion
-
         #region 公共方法
 
         /// <summary>
@@ -805,11 +796,11 @@ namespace QuadaNor
             }
             else if (bkColor == FileColorSet.getInstance().BackgroundColor_None2)
             {
-                toolstriplblChangeInfo.Text = "新增行";
+                toolstriplblChangeInfo.Text = "删除行";
             }
             else if (bkColor == FileColorSet.getInstance().BackgroundColor_Add2)
             {
-                toolstriplblChangeInfo.Text = "删除行";
+                toolstriplblChangeInfo.Text = "新增行";
             }
             else if (bkColor == FileColorSet.getInstance().BackgroundColor_Replace2)
             {

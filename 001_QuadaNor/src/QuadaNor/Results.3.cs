@@ -214,7 +214,7 @@ namespace QuadaNor
             if (IsRegex)
             {
                 System.Text.RegularExpressions.RegexOptions regOp = System.Text.RegularExpressions.RegexOptions.None;
-                if (!IgnoreCase)
+                if (IgnoreCase)
                 {
                     regOp = regOp | System.Text.RegularExpressions.RegexOptions.IgnoreCase;
                 }
@@ -264,7 +264,7 @@ namespace QuadaNor
                 // start.
                 if (findIndex == -1)
                 {                    
-                    for (int i = 1; i < index - 1; i++)
+                    for (int i = 0; i < index - 1; i++)
                     {
                         str = tree.Nodes[i].SubItems[0].Text;
                         if(!IsRegex)
@@ -294,7 +294,7 @@ namespace QuadaNor
             {
                 // The upward search walks back from the start position, and the wrap-around
                 // afterwards covers the rows below it.
-                for (int i = index-1; i >0; i--)
+                for (int i = index-1; i >= 0; i--)
                 {
                     str = tree.Nodes[i].SubItems[0].Text;
                     if(!IsRegex)
@@ -367,7 +367,7 @@ namespace QuadaNor
         {
                 bool bFind = false;
             int index = -1;
-            if (!IsIgnoreCase)
+            if (IsIgnoreCase)
             {
                 index = text.IndexOf(searchText, StringComparison.CurrentCultureIgnoreCase);
             }
@@ -470,6 +470,7 @@ namespace QuadaNor
                 this.gr.getThis(this);
                 this.gr.lvSource = this.TreeLeft;
                 this.gr.lvDestination = this.TreeRight;
+                this.gr.panel2 = this.panel3;
             }
         }
         private void 打开左边文件toolStripButton1_Click(object sender, EventArgs e)

@@ -403,6 +403,10 @@ namespace QuadaNor
         #region  FileCompareSetButton动作维持模式打开和保存
         private void FileCompareSetButton_ButtonClick(object sender, EventArgs e)
         {
+            using (FileCompareSet fcs = new FileCompareSet())
+            {
+                fcs.ShowDialog(this);
+            }
         }
 
         private void FileCompareSetButton_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -750,9 +754,7 @@ namespace QuadaNor
                     TreeListNode otherNode = Public.FindMatchNode(parent, TreeRight);
 
                     TreeListNode newNode = new TreeListNode(p.lineNum + ":");
-                    // For a right-tree insert the text comes from text_old, while a left-tree
-                    // insert uses text_new.
-                    newNode.SubItems.Add(p.text_old);
+                    newNode.SubItems.Add(p.text_new);
                     newNode.UseItemStyleForSubItems = true;
                     newNode.BackColor = p.backColor;
                     newNode.ForeColor = p.foreColor;

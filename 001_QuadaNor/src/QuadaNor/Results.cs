@@ -255,8 +255,7 @@ namespace QuadaNor
                     node1.SubItems[0].ColorIndex, node1.SubItems[0].ColorValue, node1.BackColor, node1.ForeColor, "删除多行");
                 EnableUndoRedo();
                 tree.Invalidate();
-                // bChangeLeft is set even when the lines were blanked in the right tree.
-                bChangeLeft = true;
+                if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
             }
         }
 
@@ -692,8 +691,7 @@ namespace QuadaNor
                 // every later line number has shifted by one.
                 gr.UpdateDifferentStart(lin, true);
 
-                // bChangeLeft is set even when the edit happened in the right tree.
-                bChangeLeft = true;
+                if (exTreeNodeList == TreeLeft) bChangeLeft = true; else bChangeRight = true;
 
                 return;
             }
@@ -742,7 +740,7 @@ namespace QuadaNor
                         txtNode.Select(txtNode.Text.Length, 0);
                         txtNode.Visible = true;
                     }
-                    bChangeLeft = true;
+                    if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
                 }
             }
         }
@@ -878,6 +876,7 @@ namespace QuadaNor
             gr.getThis(this);
             gr.lvSource = TreeLeft;
             gr.lvDestination = TreeRight;
+            gr.panel2 = panel3;
             TreeLeft.Nodes.Clear();
             TreeRight.Nodes.Clear();
             timer1.Enabled = true;

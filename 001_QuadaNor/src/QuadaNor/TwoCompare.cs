@@ -34,7 +34,7 @@ namespace QuadaNor
         public ArrayList TextS = new ArrayList();
         public ArrayList TextD = new ArrayList();
         public ArrayList LineNum = new ArrayList();
-        public int changeBlock = 0;
+        public int changeBlock = -1;
         public int SmarkLine;
         public int Smark;
         public int Dmark;
@@ -285,7 +285,7 @@ namespace QuadaNor
                             }
                             r.SetProcess(drs.Length);                            //设置进度条
                             r.SetBackColor(lvSource, NochangeBackColor);
-                            r.SetTextColor(lvSource, NoneFontColor);
+                            r.SetTextColor(lvSource, NochangeFontColor);
                             r.SetText(lvSource, s, ArrowTo.None);
                             r.SetBackColor(lvDestination, NochangeBackColor);
                             r.SetTextColor(lvDestination, NochangeFontColor);
@@ -399,6 +399,12 @@ namespace QuadaNor
             try
             {
                 double time = 0.0f;
+                // The ignore rules give the text each line is compared by, and the lines they leave out.
+                CheckIgnoreText ignore = new CheckIgnoreText();
+                source.Transform = ignore.TransForm;
+                destination.Transform = ignore.TransForm;
+                DiffEngine.IgnoreLineId_source = ignore.CheckText(source);
+                DiffEngine.IgnoreLineId_dest = ignore.CheckText(destination);
 
                 DiffEngine diffEngine = new DiffEngine();
                 time = diffEngine.ProcessDiff(source, destination, _level);

@@ -325,7 +325,7 @@ namespace SolraTro
 			
 			Newtonsoft.Json.Linq.JObject ob = new Newtonsoft.Json.Linq.JObject();
 			ob["ValidActive"] = tmpStr;
-			apiCloudHelper.EditClassByID("userInfo",id,ob.ToString());
+			apiCloudHelper.EditClassByID("userinfo",id,ob.ToString());
 			
 			WriteValid(tmpStr=="1");
 		}

@@ -4,19 +4,19 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EvraroPublicControl;
+using JsmPublicControl;
 using SolraTro.DB;
 using APICloudManage;
 using SolraTro.Service;
-using EvraroMsgBox;
+using JsmMsgBox;
 
 namespace SolraTro
 {
 	public class FrmRelaseProjectWork : System.Windows.Forms.Form
 	{
         SqliteDBService sqliteDBService;
-        public EvraroButton btnClose;
-        public EvraroButton btnOK;
+        public JsmButton btnClose;
+        public JsmButton btnOK;
         private ComboBox cbTaskNotify;
         private Label label5;
         private DateTimePicker dateTimePicker1;
@@ -145,8 +145,8 @@ namespace SolraTro
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(FrmRelaseProjectWork));
-            this.btnClose = new EvraroButton();
-            this.btnOK = new EvraroButton();
+            this.btnClose = new JsmButton();
+            this.btnOK = new JsmButton();
             this.cbTaskNotify = new ComboBox();
             this.label5 = new Label();
             this.dateTimePicker1 = new DateTimePicker();

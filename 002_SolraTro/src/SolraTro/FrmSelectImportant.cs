@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using EvraroTreeList;
-using EvraroTreeList.ExtendedTreeList.Base;
-using EvraroTreeList.ExtendedTreeList.Core;
+using JsmTreeList;
+using JsmTreeList.ExtendedTreeList.Base;
+using JsmTreeList.ExtendedTreeList.Core;
 using SolraTro.Service;
 
 namespace SolraTro

@@ -44,7 +44,7 @@ namespace SolraTro
             this.ucDtView = new UcDateTimeView();
             this.panel1.Controls.Add(this.ucDtView);
             this.ucDtView.Dock = DockStyle.Fill;
-            this.ucDtView.dtViewSelect.DateValueChanged += new EvraroPublicControl.EvraroDateTimeView.DateTimeChangeEventHandler(dtViewSelectWorkDate_DateValueChanged);
+            this.ucDtView.dtViewSelect.DateValueChanged += new JsmPublicControl.JsmDateTimeView.DateTimeChangeEventHandler(dtViewSelectWorkDate_DateValueChanged);
             this.ucDtView.btnOK.Click += new EventHandler(btnOKWorkDate_Click);
             this.ucDtView.btnClear.Click += new EventHandler(btnClearWorkDate_Click);
         }

@@ -376,7 +376,7 @@ namespace SolraTro
 			// Info is new, so it is added and then bound to the stored row.
 			if(e.Info != null){
 				string guid = e.Tag.ToString();
-				var nodeQusery = CaldebexWorkService.SetTypeName(this.sqliteDBService,CaldebexWorkService.ArticleTypeTable,guid,e.Text);
+				CaldebexWorkService.SetTypeName(this.sqliteDBService,CaldebexWorkService.ArticleTypeTable,guid,e.Text);
 			}else{
 				var nodeQusery = CaldebexWorkService.AddType(this.sqliteDBService,CaldebexWorkService.ArticleTypeTable,SyncManage.userID,e.Text,"");
 				if(nodeQusery != null)

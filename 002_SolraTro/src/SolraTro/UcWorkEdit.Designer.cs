@@ -29,19 +29,19 @@ namespace SolraTro
 		private void InitializeComponent()
 		{
             this.components = new System.ComponentModel.Container();
-            EvraroTreeList.ExtendedTreeList.Core.ToggleColumnHeader toggleColumnHeader3 = new EvraroTreeList.ExtendedTreeList.Core.ToggleColumnHeader();
-            EvraroTreeList.ExtendedTreeList.Core.ToggleColumnHeader toggleColumnHeader4 = new EvraroTreeList.ExtendedTreeList.Core.ToggleColumnHeader();
+            JsmTreeList.ExtendedTreeList.Core.ToggleColumnHeader toggleColumnHeader3 = new JsmTreeList.ExtendedTreeList.Core.ToggleColumnHeader();
+            JsmTreeList.ExtendedTreeList.Core.ToggleColumnHeader toggleColumnHeader4 = new JsmTreeList.ExtendedTreeList.Core.ToggleColumnHeader();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UcWorkEdit));
-            EvraroPublicControl.DropDownListItem dropDownListItem3 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem4 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem5 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem6 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem7 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem8 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem9 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem10 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem11 = new EvraroPublicControl.DropDownListItem();
-            EvraroPublicControl.DropDownListItem dropDownListItem12 = new EvraroPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem3 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem4 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem5 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem6 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem7 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem8 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem9 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem10 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem11 = new JsmPublicControl.DropDownListItem();
+            JsmPublicControl.DropDownListItem dropDownListItem12 = new JsmPublicControl.DropDownListItem();
             this.panel3 = new System.Windows.Forms.Panel();
             this.panelWorkInfo = new System.Windows.Forms.Panel();
             this.panelWorkCommentList = new System.Windows.Forms.Panel();
@@ -54,29 +54,29 @@ namespace SolraTro
             this.label3 = new System.Windows.Forms.Label();
             this.panelWorkTagList = new System.Windows.Forms.Panel();
             this.panelWorkChildList = new System.Windows.Forms.Panel();
-            this.lstViewChildWorkList = new EvraroTreeList.ListContentView();
+            this.lstViewChildWorkList = new JsmTreeList.ListContentView();
             this.imageList2 = new System.Windows.Forms.ImageList(this.components);
             this.panelWorkBottom = new System.Windows.Forms.Panel();
             this.panelCommentText = new System.Windows.Forms.Panel();
-            this.txtComment = new EvraroPublicControl.EvraroTextBox();
+            this.txtComment = new JsmPublicControl.JsmTextBox();
             this.panel26 = new System.Windows.Forms.Panel();
             this.panel19 = new System.Windows.Forms.Panel();
-            this.btnComment = new EvraroPublicControl.EvraroButton();
+            this.btnComment = new JsmPublicControl.JsmButton();
             this.panel18 = new System.Windows.Forms.Panel();
             this.txtWorkListTitle = new System.Windows.Forms.TextBox();
             this.panel24 = new System.Windows.Forms.Panel();
             this.panel21 = new System.Windows.Forms.Panel();
             this.label1 = new System.Windows.Forms.Label();
-            this.btnAddChildWork = new EvraroPublicControl.EvraroButton();
+            this.btnAddChildWork = new JsmPublicControl.JsmButton();
             this.panel20 = new System.Windows.Forms.Panel();
-            this.separateBox2 = new EvraroPublicControl.SeparateBox();
-            this.separateBox1 = new EvraroPublicControl.SeparateBox();
+            this.separateBox2 = new JsmPublicControl.SeparateBox();
+            this.separateBox1 = new JsmPublicControl.SeparateBox();
             this.panel17 = new System.Windows.Forms.Panel();
-            this.btnWorkContext = new EvraroPublicControl.EvraroButton();
-            this.dtWorkDay = new EvraroPublicControl.EvraroDatePicker();
-            this.dplistWorkListImport = new EvraroPublicControl.DropDownListView();
+            this.btnWorkContext = new JsmPublicControl.JsmButton();
+            this.dtWorkDay = new JsmPublicControl.JsmDatePicker();
+            this.dplistWorkListImport = new JsmPublicControl.DropDownListView();
             this.imageList3 = new System.Windows.Forms.ImageList(this.components);
-            this.dpListFinishState = new EvraroPublicControl.DropDownListView();
+            this.dpListFinishState = new JsmPublicControl.DropDownListView();
             this.contextMenuWork = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.附件ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.分类ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -239,7 +239,7 @@ namespace SolraTro
             toggleColumnHeader3.Image = null;
             toggleColumnHeader3.Index = 0;
             toggleColumnHeader3.Pressed = false;
-            toggleColumnHeader3.ScaleStyle = EvraroTreeList.ExtendedTreeList.Core.ColumnScaleStyle.Average;
+            toggleColumnHeader3.ScaleStyle = JsmTreeList.ExtendedTreeList.Core.ColumnScaleStyle.Average;
             toggleColumnHeader3.Selected = false;
             toggleColumnHeader3.ShowProgress = false;
             toggleColumnHeader3.Text = "文本";
@@ -252,14 +252,14 @@ namespace SolraTro
             toggleColumnHeader4.Image = null;
             toggleColumnHeader4.Index = 0;
             toggleColumnHeader4.Pressed = false;
-            toggleColumnHeader4.ScaleStyle = EvraroTreeList.ExtendedTreeList.Core.ColumnScaleStyle.Average;
+            toggleColumnHeader4.ScaleStyle = JsmTreeList.ExtendedTreeList.Core.ColumnScaleStyle.Average;
             toggleColumnHeader4.Selected = false;
             toggleColumnHeader4.ShowProgress = false;
             toggleColumnHeader4.Text = "删除";
             toggleColumnHeader4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             toggleColumnHeader4.Visible = true;
             toggleColumnHeader4.Width = 45;
-            this.lstViewChildWorkList.Columns.AddRange(new EvraroTreeList.ExtendedTreeList.Core.ToggleColumnHeader[] {
+            this.lstViewChildWorkList.Columns.AddRange(new JsmTreeList.ExtendedTreeList.Core.ToggleColumnHeader[] {
             toggleColumnHeader3,
             toggleColumnHeader4});
             this.lstViewChildWorkList.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -273,7 +273,7 @@ namespace SolraTro
             this.lstViewChildWorkList.ItemHeight = 36;
             this.lstViewChildWorkList.ItemMenu = null;
             this.lstViewChildWorkList.Location = new System.Drawing.Point(0, 0);
-            this.lstViewChildWorkList.MultiSelectMode = EvraroTreeList.ExtendedTreeList.Base.MultiSelectMode.Single;
+            this.lstViewChildWorkList.MultiSelectMode = JsmTreeList.ExtendedTreeList.Base.MultiSelectMode.Single;
             this.lstViewChildWorkList.Name = "lstViewChildWorkList";
             this.lstViewChildWorkList.RowCheckColor = System.Drawing.Color.LightGray;
             this.lstViewChildWorkList.RowExpandColor = System.Drawing.Color.LightGray;
@@ -288,9 +288,9 @@ namespace SolraTro
             this.lstViewChildWorkList.StateImageList = null;
             this.lstViewChildWorkList.TabIndex = 4;
             this.lstViewChildWorkList.Text = "listContentView1";
-            this.lstViewChildWorkList.NodeMouseClick += new EvraroTreeList.ListContentViewEventHandler(this.lstViewChildWorkList_NodeMouseClick);
-            this.lstViewChildWorkList.ImageMouseClick += new EvraroTreeList.ListColumnImageEventHandler(this.lstViewChildWorkList_ImageMouseClick);
-            this.lstViewChildWorkList.NodeEdited += new EvraroTreeList.ListContentViewEventHandler(this.lstViewChildWorkList_NodeEdited);
+            this.lstViewChildWorkList.NodeMouseClick += new JsmTreeList.ListContentViewEventHandler(this.lstViewChildWorkList_NodeMouseClick);
+            this.lstViewChildWorkList.ImageMouseClick += new JsmTreeList.ListColumnImageEventHandler(this.lstViewChildWorkList_ImageMouseClick);
+            this.lstViewChildWorkList.NodeEdited += new JsmTreeList.ListContentViewEventHandler(this.lstViewChildWorkList_NodeEdited);
             // 
             // imageList2
             // 
@@ -348,7 +348,7 @@ namespace SolraTro
             this.txtComment.ShowTextBox = false;
             this.txtComment.Size = new System.Drawing.Size(340, 34);
             this.txtComment.TabIndex = 5;
-            this.txtComment.TextBorderStyle = EvraroPublicControl.EvraroTextBox.TextBoxBorderStyle.OnlyBottomBorder;
+            this.txtComment.TextBorderStyle = JsmPublicControl.JsmTextBox.TextBoxBorderStyle.OnlyBottomBorder;
             this.txtComment.Click += new System.EventHandler(this.txtComment_Click);
             // 
             // panel26
@@ -541,7 +541,7 @@ namespace SolraTro
             this.dtWorkDay.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.dtWorkDay.ControlSize = new System.Drawing.Size(1, 1);
             this.dtWorkDay.DropDownControl = null;
-            this.dtWorkDay.DropDownSizeMode = EvraroPublicControl.SizeMode.InitSize;
+            this.dtWorkDay.DropDownSizeMode = JsmPublicControl.SizeMode.InitSize;
             this.dtWorkDay.DropSize = new System.Drawing.Size(120, 60);
             this.dtWorkDay.EmptyText = "设置开始日期";
             this.dtWorkDay.EmptyValue = false;
@@ -551,7 +551,7 @@ namespace SolraTro
             this.dtWorkDay.HeaderMenu = null;
             this.dtWorkDay.ItemMenu = null;
             this.dtWorkDay.Location = new System.Drawing.Point(50, 13);
-            this.dtWorkDay.MultiSelectMode = EvraroPublicControl.Base.MultiSelectMode.Single;
+            this.dtWorkDay.MultiSelectMode = JsmPublicControl.Base.MultiSelectMode.Single;
             this.dtWorkDay.Name = "dtWorkDay";
             this.dtWorkDay.RowSelectColor = System.Drawing.SystemColors.Highlight;
             this.dtWorkDay.RowTrackColor = System.Drawing.Color.WhiteSmoke;
@@ -572,8 +572,8 @@ namespace SolraTro
             this.dplistWorkListImport.AllowResizeDropDown = false;
             this.dplistWorkListImport.BackColor = System.Drawing.Color.WhiteSmoke;
             this.dplistWorkListImport.ControlSize = new System.Drawing.Size(0, 0);
-            this.dplistWorkListImport.DropDownborderStyle = EvraroPublicControl.DropDownBorderStyle.Underline;
-            this.dplistWorkListImport.DropDownStyle = EvraroPublicControl.DropDownBoxStyle.Clicked;
+            this.dplistWorkListImport.DropDownborderStyle = JsmPublicControl.DropDownBorderStyle.Underline;
+            this.dplistWorkListImport.DropDownStyle = JsmPublicControl.DropDownBoxStyle.Clicked;
             this.dplistWorkListImport.DropSize = new System.Drawing.Size(110, 100);
             this.dplistWorkListImport.Image = ((System.Drawing.Image)(resources.GetObject("dplistWorkListImport.Image")));
             dropDownListItem3.Hovered = false;
@@ -620,7 +620,7 @@ namespace SolraTro
             dropDownListItem6.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             dropDownListItem6.Value = "0";
             dropDownListItem6.Visible = true;
-            this.dplistWorkListImport.Items.AddRange(new EvraroPublicControl.DropDownListItem[] {
+            this.dplistWorkListImport.Items.AddRange(new JsmPublicControl.DropDownListItem[] {
             dropDownListItem3,
             dropDownListItem4,
             dropDownListItem5,
@@ -654,8 +654,8 @@ namespace SolraTro
             this.dpListFinishState.AllowResizeDropDown = false;
             this.dpListFinishState.BackColor = System.Drawing.Color.WhiteSmoke;
             this.dpListFinishState.ControlSize = new System.Drawing.Size(0, 0);
-            this.dpListFinishState.DropDownborderStyle = EvraroPublicControl.DropDownBorderStyle.Underline;
-            this.dpListFinishState.DropDownStyle = EvraroPublicControl.DropDownBoxStyle.Clicked;
+            this.dpListFinishState.DropDownborderStyle = JsmPublicControl.DropDownBorderStyle.Underline;
+            this.dpListFinishState.DropDownStyle = JsmPublicControl.DropDownBoxStyle.Clicked;
             this.dpListFinishState.DropSize = new System.Drawing.Size(110, 100);
             this.dpListFinishState.Image = ((System.Drawing.Image)(resources.GetObject("dpListFinishState.Image")));
             dropDownListItem7.Hovered = false;
@@ -724,7 +724,7 @@ namespace SolraTro
             dropDownListItem12.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             dropDownListItem12.Value = "取消";
             dropDownListItem12.Visible = true;
-            this.dpListFinishState.Items.AddRange(new EvraroPublicControl.DropDownListItem[] {
+            this.dpListFinishState.Items.AddRange(new JsmPublicControl.DropDownListItem[] {
             dropDownListItem7,
             dropDownListItem8,
             dropDownListItem9,
@@ -911,26 +911,26 @@ namespace SolraTro
 		private System.Windows.Forms.Label label3;
 		private System.Windows.Forms.Panel panelWorkTagList;
 		private System.Windows.Forms.Panel panelWorkChildList;
-		private EvraroTreeList.ListContentView lstViewChildWorkList;
+		private JsmTreeList.ListContentView lstViewChildWorkList;
 		private System.Windows.Forms.Panel panelWorkBottom;
 		private System.Windows.Forms.Panel panelCommentText;
-		private EvraroPublicControl.EvraroTextBox txtComment;
+		private JsmPublicControl.JsmTextBox txtComment;
 		private System.Windows.Forms.Panel panel26;
 		private System.Windows.Forms.Panel panel19;
-		private EvraroPublicControl.EvraroButton btnComment;
+		private JsmPublicControl.JsmButton btnComment;
 		private System.Windows.Forms.Panel panel18;
 		private System.Windows.Forms.TextBox txtWorkListTitle;
 		private System.Windows.Forms.Panel panel24;
 		private System.Windows.Forms.Panel panel21;
-		private EvraroPublicControl.EvraroButton btnAddChildWork;
+		private JsmPublicControl.JsmButton btnAddChildWork;
 		private System.Windows.Forms.Panel panel20;
-		private EvraroPublicControl.SeparateBox separateBox2;
-		private EvraroPublicControl.SeparateBox separateBox1;
+		private JsmPublicControl.SeparateBox separateBox2;
+		private JsmPublicControl.SeparateBox separateBox1;
 		private System.Windows.Forms.Panel panel17;
-		private EvraroPublicControl.EvraroButton btnWorkContext;
-		private EvraroPublicControl.EvraroDatePicker dtWorkDay;
-		private EvraroPublicControl.DropDownListView dplistWorkListImport;
-		private EvraroPublicControl.DropDownListView dpListFinishState;
+		private JsmPublicControl.JsmButton btnWorkContext;
+		private JsmPublicControl.JsmDatePicker dtWorkDay;
+		private JsmPublicControl.DropDownListView dplistWorkListImport;
+		private JsmPublicControl.DropDownListView dpListFinishState;
 		private System.Windows.Forms.ContextMenuStrip contextMenuWork;
 		private System.Windows.Forms.ToolStripMenuItem 附件ToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem 标签ToolStripMenuItem;

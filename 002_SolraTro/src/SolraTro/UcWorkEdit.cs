@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using APICloudManage;
-using EvraroPublicControl;
-using EvraroTreeList.ExtendedTreeList.Core;
+using JsmPublicControl;
+using JsmTreeList.ExtendedTreeList.Core;
 using SolraTro.DB;
 using System.IO;
 
@@ -31,7 +31,7 @@ namespace SolraTro
             //
             ucDtView = new UcDateTimeView();
 			this.dtWorkDay.InitTimeControl(ucDtView);
-			this.ucDtView.dtViewSelect.DateValueChanged += new EvraroPublicControl.EvraroDateTimeView.DateTimeChangeEventHandler(this.dtViewSelectWorkDate_DateValueChanged);
+			this.ucDtView.dtViewSelect.DateValueChanged += new JsmPublicControl.JsmDateTimeView.DateTimeChangeEventHandler(this.dtViewSelectWorkDate_DateValueChanged);
 			this.ucDtView.btnOK.Click += new EventHandler(this.btnOKWorkDate_Click);
 			this.ucDtView.btnClear.Click += new EventHandler(this.btnClearWorkDate_Click);
 			//
@@ -242,7 +242,7 @@ namespace SolraTro
         {
             var lstInfo = this.caldebexDataService.GetWorkChild(this.sqliteDBService, workGUID);
             var nodes = SolraTro.TreeListHelper.CListHelper.TreeShowObject(
-                this.lstViewChildWorkList, lstInfo, new List<string> { "WorkContent" }, "GUID", "FatherGUID");
+                this.lstViewChildWorkList, lstInfo, new List<string> { "WorkContent" }, "GUID", "FatherGUID", 0);
             //
             foreach (string guid in nodes.Keys)
             {
@@ -680,7 +680,7 @@ namespace SolraTro
             // as its father, and "0" as the final argument. The node then opens for editing.
             var workData = CaldebexWorkService.AddWorkData(this.sqliteDBService,SolraTro.Service.SyncManage.userID, workContent, "",this.workData["GUID"],"0");
             
-            var node = SolraTro.TreeListHelper.CListHelper.TreeAddObject(this.lstViewChildWorkList,workData,new List<string> { "WorkContent" }, "GUID", "FatherGUID");
+            var node = SolraTro.TreeListHelper.CListHelper.TreeAddObject(this.lstViewChildWorkList,workData,new List<string> { "WorkContent" }, "GUID", "FatherGUID", 0);
             node.SubItems.Add("", 10);
             this.lstViewChildWorkList.SelectedNode = node;
             node.Selected = true;

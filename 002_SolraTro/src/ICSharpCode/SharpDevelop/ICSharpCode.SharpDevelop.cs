@@ -1,0 +1,7 @@
+namespace ICSharpCode.SharpDevelop.Gui
+{
+}
+
+namespace ICSharpCode.SharpDevelop.Dom
+{
+}

@@ -1,0 +1,404 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CompateTreeEffect.Forms;
+using QuadaNor;
+using Xunit;
+
+namespace QuadaNor.Tests
+{
+    /// <summary>
+    /// The jobs of the compare window, run as QuadaNor.exe LEFT RIGHT runs them: Results is
+    /// created, TwoCompare is called, the window is shown and its timer starts the comparison.
+    /// </summary>
+    [Collection("QuadaNor")]
+    public class ResultsJobsTests
+    {
+        private static readonly string[] Left = { "alpha", "the quick brown fox jumps", "gamma", "delta" };
+        private static readonly string[] Right = { "alpha", "the quick brown cat jumps", "gamma", "added line", "delta" };
+
+        private string leftFile, rightFile;
+
+        private Results Open(string[] left, string[] right, string ext = ".txt")
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            leftFile = Path.Combine(dir, "left" + ext);
+            rightFile = Path.Combine(dir, "right" + ext);
+            File.WriteAllLines(leftFile, left);
+            File.WriteAllLines(rightFile, right);
+            Results r = new Results();
+            r.TwoCompare(leftFile, rightFile);
+            r.Show();
+            Loaded(r);
+            return r;
+        }
+
+        private static void Loaded(Results r)
+        {
+            Pump(() => r.Cancontrol && F<Thread>(r, "dt").ThreadState == System.Threading.ThreadState.Stopped);
+        }
+
+        private static void Pump(Func<bool> done)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < 20000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+            Assert.True(done());
+        }
+
+        private static T F<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// Answers the next modal dialog (a message box) with result.
+        /// </summary>
+        private static System.Windows.Forms.Timer Answer(Form owner, DialogResult result)
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f != owner && f.Modal) { t.Stop(); f.DialogResult = result; }
+                }
+            };
+            t.Start();
+            return t;
+        }
+
+        private static TreeListView L(Results r) { return F<TreeListView>(r, "TreeLeft"); }
+        private static TreeListView R(Results r) { return F<TreeListView>(r, "TreeRight"); }
+        private static FileColorSet Colors { get { return FileColorSet.getInstance(); } }
+
+        private static MouseEventArgs RowClick(int row, int x)
+        {
+            return new MouseEventArgs(MouseButtons.Left, 1, x, 20 + row * 20 + 5, 0);
+        }
+
+        [Fact]
+        public void Compare_ShowsColouredBlocksAndCharacterHighlights()
+        {
+            Results r = Open(Left, Right);
+
+            Assert.Equal(5, L(r).Nodes.Count);
+            Assert.Equal(5, R(r).Nodes.Count);
+            Assert.Equal(Colors.BackgroundColor_Nochange2, L(r).Nodes[0].BackColor);
+            Assert.Equal(Colors.BackgroundColor_Replace2, L(r).Nodes[1].BackColor);
+            Assert.NotNull(L(r).Nodes[1].SubItems[0].ColorIndex);
+            Assert.Equal(Colors.BackgroundColor_None2, L(r).Nodes[3].BackColor);
+            Assert.Equal(Colors.BackgroundColor_Add2, R(r).Nodes[3].BackColor);
+            Assert.Equal("载入完毕 (2 处差异段)", F<ToolStripStatusLabel>(r, "toolStripStatusLabel1").Text);
+            r.Close();
+        }
+
+        [Fact]
+        public void ShowDifferentAndSame_FoldTheOtherLines_ShowAllUnfolds()
+        {
+            Results r = Open(Left, Right);
+
+            F<ToolStripButton>(r, "ShowDifferent").PerformClick();
+            Assert.True(L(r).Nodes.Count < 5);
+            Assert.True(F<ToolStripMenuItem>(r, "显示不同ToolStripMenuItem").Checked);
+            F<ToolStripButton>(r, "ShowSame").PerformClick();
+            Assert.True(L(r).Nodes.Count < 5);
+            F<ToolStripButton>(r, "ShowAll").PerformClick();
+            Assert.Equal(5, L(r).Nodes.Count);
+            r.Close();
+        }
+
+        [Fact]
+        public void NextAndPreviousDifference_SelectAChangedLine()
+        {
+            Results r = Open(Left, Right);
+
+            F<ToolStripButton>(r, "NextBlock").PerformClick();
+            Assert.NotEqual(Colors.BackgroundColor_Nochange2, L(r).SelectedNode.BackColor);
+            F<ToolStripButton>(r, "PreBlock").PerformClick();
+            Assert.NotEqual(Colors.BackgroundColor_Nochange2, L(r).SelectedNode.BackColor);
+            r.Close();
+        }
+
+        [Fact]
+        public void Ruler_DrawsTheBlocksAndAClickScrollsThePanes()
+        {
+            string[] many = Enumerable.Range(1, 200).Select(i => "line " + i).ToArray();
+            string[] changed = many.Select((s, i) => i == 180 ? "changed" : s).ToArray();
+            Results r = Open(many, changed);
+            Panel ruler = F<Panel>(r, "panel3");
+
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(ruler.Width, ruler.Height))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                Call(r, "panel3_Paint", ruler, new PaintEventArgs(g, ruler.ClientRectangle));
+                int y = 180 * (ruler.Height - 35) / 201 + 24;
+                Assert.Equal(Colors.FontColor_Replace2.ToArgb(), bmp.GetPixel(10, y).ToArgb());
+            }
+            Call(r, "panel3_MouseDown", ruler, new MouseEventArgs(MouseButtons.Left, 1, 10, ruler.Height - 20, 0));
+            Assert.True(L(r).vscrollBar.Value > 0);
+            Assert.Equal(L(r).vscrollBar.Value, R(r).vscrollBar.Value);
+            r.Close();
+        }
+
+        [Fact]
+        public void ArrowClick_CopiesTheLineToTheOtherSide_UndoAndRedoReplayIt()
+        {
+            Results r = Open(Left, Right);
+
+            Call(r, "TreeLeft_MouseClick", L(r), RowClick(1, 30));
+            Assert.Equal(" the quick brown fox jumps", R(r).Nodes[1].SubItems[0].Text);
+            F<ToolStripSplitButton>(r, "UndoToolButton").PerformButtonClick();
+            Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
+            F<ToolStripSplitButton>(r, "RedoToolButton").PerformButtonClick();
+            Assert.Equal(" the quick brown fox jumps", R(r).Nodes[1].SubItems[0].Text);
+            r.Close();
+        }
+
+        [Fact]
+        public void ClickOnALine_EditsItInPlace_EnterInsertsALineOnBothSides()
+        {
+            Results r = Open(Left, Right);
+            TextBox editor = F<TextBox>(r, "txtNode");
+
+            Call(r, "TreeLeft_NodeMouseClick", L(r), L(r).Nodes[2]);
+            Assert.True(editor.Visible);
+            Assert.Equal(" gamma", editor.Text);
+            editor.Text = " GAMMA";
+            Call(r, "txtNode_KeyDown", editor, new KeyEventArgs(Keys.Return));
+            Assert.Equal(" GAMMA", L(r).Nodes[2].SubItems[0].Text);
+            Assert.Equal(6, L(r).Nodes.Count);
+            Assert.Equal(6, R(r).Nodes.Count);
+            r.Close();
+        }
+
+        [Fact]
+        public void DraggedLines_AreBlankedByBackspace_AndSavedOnCloseWhenTheUserSaysYes()
+        {
+            Results r = Open(Left, Right);
+
+            Call(r, "TreeLeft_MouseDown", L(r), RowClick(0, 100));
+            Call(r, "TreeLeft_MouseMove", L(r), RowClick(1, 100));
+            Call(r, "TreeLeft_MouseUp", L(r), RowClick(1, 100));
+            Call(r, "TreeLeft_KeyDown", L(r), new KeyEventArgs(Keys.Back));
+            Assert.Equal(" ", L(r).Nodes[0].SubItems[0].Text);
+            Assert.Equal(" ", L(r).Nodes[1].SubItems[0].Text);
+
+            System.Windows.Forms.Timer yes = Answer(r, DialogResult.Yes);
+            r.Close();
+            yes.Stop();
+            Assert.Equal(new[] { "", "", "gamma", "delta" }, File.ReadAllLines(leftFile));
+        }
+
+        [Fact]
+        public void EscapeCloses_WithoutChangesNoPrompt()
+        {
+            Results r = Open(Left, Right);
+            Message msg = Message.Create(r.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+
+            Call(r, "ProcessCmdKey", msg, Keys.Escape);
+            Assert.True(r.IsDisposed || !r.Visible);
+        }
+
+        [Fact]
+        public void CutCopyPasteDelete_WorkOnTheSelectedLines()
+        {
+            Results r = Open(Left, Right);
+            Call(r, "TreeRight_MouseDown", R(r), RowClick(2, 100));
+            Call(r, "TreeRight_MouseMove", R(r), RowClick(3, 100));
+            Call(r, "TreeRight_NodeMouseClick", R(r), R(r).Nodes[3]);
+
+            F<ToolStripButton>(r, "copy").PerformClick();
+            Assert.Equal(" gamma\r\n added line\r\n", Clipboard.GetText());
+            F<ToolStripButton>(r, "CutButton").PerformClick();
+            Assert.Equal(" ", R(r).Nodes[2].SubItems[0].Text);
+            Assert.Equal(" ", R(r).Nodes[3].SubItems[0].Text);
+            Call(r, "TreeRight_MouseDown", R(r), RowClick(0, 100));
+            R(r).SelectedNode = R(r).Nodes[0];
+            F<ToolStripButton>(r, "Paste").PerformClick();
+            Assert.StartsWith(" gamma", R(r).Nodes[0].SubItems[0].Text);
+            F<ToolStripMenuItem>(r, "删除ToolStripMenuItem").PerformClick();
+            Assert.Equal(" ", R(r).Nodes[0].SubItems[0].Text);
+            r.Close();
+        }
+
+        [Fact]
+        public void Isolate_SeparatesALineFromItsPartner_UndoJoinsThemAgain()
+        {
+            Results r = Open(Left, Right);
+            L(r).SelectedNode = L(r).Nodes[1];
+
+            F<ToolStripButton>(r, "IsolatetoolStripButton1").PerformClick();
+            Assert.Equal(6, L(r).Nodes.Count);
+            Assert.Equal(" the quick brown fox jumps", L(r).Nodes[1].SubItems[0].Text);
+            Assert.Equal(" ", R(r).Nodes[1].SubItems[0].Text);
+            Assert.Equal(" the quick brown cat jumps", R(r).Nodes[2].SubItems[0].Text);
+            F<ToolStripSplitButton>(r, "UndoToolButton").PerformButtonClick();
+            Assert.Equal(5, L(r).Nodes.Count);
+            Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
+            r.Close();
+        }
+
+        [Fact]
+        public void LineUp_MovesTheClickedLineToFaceTheSelectedOne()
+        {
+            Results r = Open(new[] { "a", "b", "c", "x" }, new[] { "a", "x", "b", "c" });
+            int before = L(r).Nodes.Count;
+            R(r).SelectedNode = R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
+            int rightLine = R(r).SelectedNode.Index + 1;
+            TreeListNode leftX = L(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
+            L(r).BCompareSort = true;   // 排列 clicked while the right pane has the focus
+
+            Call(r, "TreeLeft_MouseDown", L(r), RowClick(leftX.Index, 100));
+            Assert.Equal(before + Math.Abs(leftX.Index + 1 - rightLine), L(r).Nodes.Count);
+            Assert.Equal(leftX.Index, R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index);
+            r.Close();
+        }
+
+        [Fact]
+        public void SaveButton_WritesTheSideBackToItsFile()
+        {
+            Results r = Open(Left, Right);
+
+            Call(r, "TreeLeft_MouseClick", L(r), RowClick(1, 30));
+            F<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
+            Assert.Equal(new[] { "alpha", "the quick brown fox jumps", "gamma", "added line", "delta" }, File.ReadAllLines(rightFile));
+            r.Close();
+        }
+
+        [Fact]
+        public void Reload_ReadsTheFilesAgain()
+        {
+            Results r = Open(Left, Right);
+            File.WriteAllLines(rightFile, Left);
+
+            F<ToolStripMenuItem>(r, "重载对比ToolStripMenuItem").PerformClick();
+            Loaded(r);
+            Assert.Equal(4, R(r).Nodes.Count);
+            Assert.Equal("载入完毕 (0 处差异段)", F<ToolStripStatusLabel>(r, "toolStripStatusLabel1").Text);
+            r.Close();
+        }
+
+        [Fact]
+        public void FindButton_OpensTheDialogWhoseSearchSelectsTheLine()
+        {
+            Results r = Open(Left, Right);
+
+            F<ToolStripButton>(r, "FindOrReplace").PerformClick();
+            Find dialog = r.OwnedForms.OfType<Find>().Single();
+            r.Find("delta", "右边", false, true, false, false);
+            Assert.Equal("5:", R(r).SelectedNode.Text);
+            dialog.Close();
+            r.Close();
+        }
+
+        [Fact]
+        public void Report_WritesTheHtmlPage()
+        {
+            Results r = Open(Left, Right);
+            string reportDir = Path.Combine(Application.StartupPath, "Report");
+
+            try { F<ToolStripButton>(r, "BrowserInAssociation").PerformClick(); }
+            catch (System.ComponentModel.Win32Exception) { }   // no browser on this machine
+            string page = Directory.GetFiles(reportDir, "*.html").OrderBy(File.GetLastWriteTime).Last();
+            Assert.Contains("the quick brown cat jumps", File.ReadAllText(page));
+            r.Close();
+        }
+
+        [Fact]
+        public void CompareFunction_OpensASecondWindowOnTheFunction()
+        {
+            string[] code = { "class A", "{", "    public void Run(int a)", "    {", "        a++;", "    }", "}" };
+            string[] code2 = code.Select(s => s.Replace("a++", "a--")).ToArray();
+            Results r = Open(code, code2, ".cs");
+            R(r).SelectedNode = R(r).Nodes[4];
+
+            F<ToolStripButton>(r, "compareFucntiontoolStripButton2").PerformClick();
+            Results second = Application.OpenForms.OfType<Results>().Single(f => f != r);
+            Loaded(second);
+            Assert.Equal(4, L(second).Nodes.Count);
+            Assert.Equal("        a--;", File.ReadAllLines(Path.Combine(Application.StartupPath, "Rules", "temp", "codeRight.cs"))[2]);
+            second.Close();
+            r.Close();
+        }
+
+        [Fact]
+        public void LockButton_KeepsTheSideFromBeingEdited()
+        {
+            Results r = Open(Left, Right);
+            ToolStripButton lockRight = F<ToolStripButton>(r, "锁定文件2toolStripButton1");
+
+            lockRight.PerformClick();
+            Assert.Equal("解锁", lockRight.ToolTipText);
+            System.Windows.Forms.Timer ok = Answer(r, DialogResult.OK);   // 右边文件处于锁定状态
+            Call(r, "TreeLeft_MouseClick", L(r), RowClick(1, 30));
+            ok.Stop();
+            Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
+            lockRight.PerformClick();
+            Assert.Equal("锁定", lockRight.ToolTipText);
+            r.Close();
+        }
+
+        [Fact]
+        public void RuleSet_IsChosenByTheFileExtension()
+        {
+            Results r = Open(Left, Right, ".cs");
+            Assert.True(F<ToolStripMenuItem>(r, "C_Rules").Checked);
+            r.Close();
+            r = Open(Left, Right, ".txt");
+            Assert.True(F<ToolStripMenuItem>(r, "Txt_Rules").Checked);
+            Assert.False(F<ToolStripMenuItem>(r, "C_Rules").Checked);
+            r.Close();
+        }
+
+        [Fact]
+        public void SettingsDialog_SavesToRulesAndTheNextCompareUsesIt()
+        {
+            Results r = Open(new[] { "Hello World" }, new[] { "hello world" });
+            string someElse = Path.Combine(Application.StartupPath, "Rules", "SomeElseSet.nfb");
+            string rule = Path.Combine(Application.StartupPath, "Rules", "Rule_Txt.nfb");
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 100 };
+            ok.Tick += delegate
+            {
+                FileCompareSet set = Application.OpenForms.OfType<FileCompareSet>().FirstOrDefault();
+                if (set == null) return;
+                ok.Stop();
+                F<CheckBox>(set, "IgnoreCaps").Checked = true;
+                F<Button>(set, "OK").PerformClick();
+            };
+            ok.Start();
+            try
+            {
+                F<ToolStripSplitButton>(r, "FileCompareSetButton").PerformButtonClick();
+                Assert.True(File.Exists(someElse));
+                Assert.True(File.Exists(rule));
+                F<ToolStripMenuItem>(r, "重载对比ToolStripMenuItem").PerformClick();
+                Loaded(r);
+                Assert.Equal(Colors.BackgroundColor_Nochange2, L(r).Nodes[0].BackColor);
+            }
+            finally
+            {
+                ok.Stop();
+                File.Delete(someElse);
+                File.Delete(rule);
+                File.Delete(Path.Combine(Application.StartupPath, "Rules", "FileColorSet.nfb"));
+                CompareRule._compareRule = new CompareRule();
+                r.Close();
+            }
+        }
+    }
+}
