@@ -17,6 +17,7 @@ namespace SolraTro.Tests
     /// Sync with the sync server (the replacement in stubs/SyncServer, started on the address the program's
     /// config gives), binding an account by QR code, and the device list.
     /// </summary>
+    [Collection("SolraTro")]
     public class SyncTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "SyncTests-" + Guid.NewGuid().ToString("N"));

@@ -112,7 +112,7 @@ namespace SolraTro.Tests
             using (Show(uc))
             {
                 MessageView timeline = All(uc).OfType<MessageView>().Single();
-                Assert.Equal(new[] { "创建了事务", "评论了事务" }, timeline.Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Equal(new[] { "创建了事务", "评论了事务" }, timeline.Controls.Cast<Control>().Where(c => !(c is ScrollBar)).Select(c => c.Text));
             }
         }
     }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Windows.Forms;
 
 using SolraTro.DB;
 using SolraTro.Service;
@@ -61,7 +59,6 @@ namespace SolraTro
 
         /// <summary>
         /// 检查数据库版本，建立缺少的表和字段；有修改时向服务器报告版本号。
-        /// 同时生成新建项目用的空项目库 jsmsoft_doc.db(不存在时)。
         /// </summary>
         public void CheckDBVersion(SqliteDBService sqliteDBService)
         {
@@ -69,14 +66,16 @@ namespace SolraTro
             {
                 SyncManage.UpdateDBServer(DBVersion.ToString());
             }
+        }
 
-            string projectTemplatePath = Application.StartupPath + @"\jsmsoft_doc.db";
-            if (!File.Exists(projectTemplatePath))
-            {
-                SqliteDBService templateDBService = new SqliteDBService("Data Source=" + projectTemplatePath + ";");
-                UpdateDBSchema(templateDBService);
-                templateDBService.CloseConn();
-            }
+        /// <summary>
+        /// 由数据库结构生成一个空数据库文件(新建项目用的空项目库 jsmsoft_doc.db)
+        /// </summary>
+        public static void CreateDB(string dbPath)
+        {
+            SqliteDBService sqliteDBService = new SqliteDBService("Data Source=" + dbPath + ";");
+            UpdateDBSchema(sqliteDBService);
+            sqliteDBService.CloseConn();
         }
 
         /// <summary>

@@ -386,6 +386,17 @@ namespace SolraTro
 		
 		void 手机界面ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
+			Form frmPhone = new Form();
+			frmPhone.Text = "手机界面";
+			frmPhone.ClientSize = new Size(550, 640);
+			TabControl tabPhone = new TabControl();
+			tabPhone.Dock = DockStyle.Fill;
+			tabPhone.TabPages.Add("事务");
+			tabPhone.TabPages.Add("人员");
+			tabPhone.TabPages[0].Controls.Add(new Phone.UcPhoneThing() { Dock = DockStyle.Fill });
+			tabPhone.TabPages[1].Controls.Add(new Phone.UcPhonePerson() { Dock = DockStyle.Fill });
+			frmPhone.Controls.Add(tabPhone);
+			frmPhone.Show(this);
 		}
 	}
 }

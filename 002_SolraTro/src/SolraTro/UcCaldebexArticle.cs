@@ -276,6 +276,8 @@ namespace SolraTro
 					UpdateRelateNum();
 				}
 				CaldebexWorkService.UpdateLastReadTime(this.sqliteDBService,workData["GUID"]);
+				// The row's Info takes the stored count and read times, so the next open counts on from them.
+				foreach(KeyValuePair<string,string> kv in this.sqliteDBService.GetDataInfo("UserArticleList","GUID",workData["GUID"])[0]) workData[kv.Key] = kv.Value;
 			}
 		}
 		#endregion

@@ -37,38 +37,81 @@ namespace JsmMsgBox
 	{
 		public event MessageNodeEventHandler MessageNodeClick;
 
+		readonly VScrollBar vbar = new VScrollBar();
+		readonly List<MessageItem> items = new List<MessageItem>();
+		int contentHeight;
+		bool barShown;
+		bool keepBottom;
+
 		public MessageView()
 		{
-			AutoScroll = true;
+			vbar.Dock = DockStyle.Right;
+			vbar.Visible = false;
+			vbar.ValueChanged += delegate { LayoutItems(); };
+			vbar.Scroll += delegate { keepBottom = false; };
+			Controls.Add(vbar);
 		}
 
 		public void ClearMessageNode()
 		{
-			while (Controls.Count > 0) Controls[0].Dispose();
+			foreach (MessageItem item in items) item.Dispose();
+			items.Clear();
+			keepBottom = false;
+			vbar.Value = 0;
+			LayoutItems();
 		}
 
 		/// <summary>Adds the nodes at the bottom of the timeline, in order.</summary>
 		public void AddMessageNodes(List<MessageNode> nodes)
 		{
 			SuspendLayout();
-			int y = 0;
-			foreach (Control c in Controls) y = Math.Max(y, c.Bottom - AutoScrollPosition.Y);
 			foreach (MessageNode node in nodes)
 			{
 				var item = new MessageItem(node);
-				item.Width = ClientSize.Width;
-				item.Location = new Point(0, y + AutoScrollPosition.Y);
-				item.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
 				item.Click += item_Click;
+				item.MouseWheel += delegate(object sender, MouseEventArgs e) { OnMouseWheel(e); };
+				items.Add(item);
 				Controls.Add(item);
-				y += item.Height;
 			}
 			ResumeLayout();
+			LayoutItems();
 		}
 
+		/// <summary>Scrolls to the last message and keeps it in view until the user scrolls.</summary>
 		public void AdjustScrollBottom()
 		{
-			if (Controls.Count > 0) ScrollControlIntoView(Controls[Controls.Count - 1]);
+			keepBottom = true;
+			LayoutItems();
+		}
+
+		/// <summary>Stacks the items from the top, shifted up by the scroll bar's value.</summary>
+		void LayoutItems()
+		{
+			int view = Math.Max(0, ClientSize.Height);
+			int width = Math.Max(1, ClientSize.Width - (barShown ? vbar.Width : 0));
+			int y = 0;
+			foreach (MessageItem item in items)
+			{
+				item.Width = width;
+				item.Location = new Point(0, y - vbar.Value);
+				y += item.Height;
+			}
+			contentHeight = y;
+			bool needBar = contentHeight > view && view > 0;
+			if (needBar != barShown)
+			{
+				barShown = vbar.Visible = needBar;
+				if (!needBar) vbar.Value = 0;
+				LayoutItems();
+				return;
+			}
+			if (needBar)
+			{
+				vbar.Maximum = contentHeight - 1;
+				vbar.LargeChange = view;
+				vbar.SmallChange = 20;
+				if (keepBottom || vbar.Value > contentHeight - view) vbar.Value = contentHeight - view;
+			}
 		}
 
 		void item_Click(object sender, EventArgs e)
@@ -76,10 +119,18 @@ namespace JsmMsgBox
 			if (MessageNodeClick != null) MessageNodeClick(this, ((MessageItem)sender).Node);
 		}
 
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			base.OnMouseWheel(e);
+			keepBottom = false;
+			if (barShown)
+				vbar.Value = Math.Max(0, Math.Min(contentHeight - ClientSize.Height, vbar.Value - e.Delta / 120 * 40));
+		}
+
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged(e);
-			foreach (Control c in Controls) c.Width = ClientSize.Width;
+			LayoutItems();
 		}
 	}
 
@@ -107,12 +158,6 @@ namespace JsmMsgBox
 		}
 
 		int BubbleWidth { get { return Math.Max(60, Width * 2 / 3); } }
-
-		protected override void OnParentChanged(EventArgs e)
-		{
-			base.OnParentChanged(e);
-			if (Parent != null) Width = Parent.ClientSize.Width;
-		}
 
 		protected override void OnSizeChanged(EventArgs e)
 		{

@@ -44,14 +44,20 @@ namespace JsmPublicControl
 		const int CloseWidth = 14;
 		readonly TagCollection tags = new TagCollection();
 		readonly JsmButton btnAdd = new JsmButton();
+		readonly VScrollBar vbar = new VScrollBar();
 		readonly List<KeyValuePair<TagButton, Rectangle>> tagRects = new List<KeyValuePair<TagButton, Rectangle>>();
 		TagButton hovered;
+		bool barShown;
+		bool showAddButton = true;
 		TagButton selected;
 
 		public TagListView()
 		{
 			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
-			AutoScroll = true;
+			vbar.Dock = DockStyle.Right;
+			vbar.Visible = false;
+			vbar.ValueChanged += delegate { Invalidate(); };
+			Controls.Add(vbar);
 			btnAdd.Text = "+";
 			btnAdd.Tip = "添加标签";
 			btnAdd.BorderStyle = BorderStyle.FixedSingle;
@@ -62,7 +68,7 @@ namespace JsmPublicControl
 		}
 
 		public TagCollection Tags { get { return tags; } }
-		public bool ShowAddButton { get { return btnAdd.Visible; } set { btnAdd.Visible = value; Invalidate(); } }
+		public bool ShowAddButton { get { return showAddButton; } set { showAddButton = btnAdd.Visible = value; Invalidate(); } }
 
 		public void AddTagButton(TagButton b)
 		{
@@ -89,7 +95,7 @@ namespace JsmPublicControl
 			tagRects.Clear();
 			int h = Font.Height + 8;
 			int x = Gap, y = Gap;
-			int width = ClientSize.Width;
+			int width = ClientSize.Width - (barShown ? vbar.Width : 0);
 			foreach (TagButton b in tags.TagButtons)
 			{
 				int w = TextRenderer.MeasureText(g, Caption(b), Font).Width + 10 + CloseWidth;
@@ -97,14 +103,28 @@ namespace JsmPublicControl
 				tagRects.Add(new KeyValuePair<TagButton, Rectangle>(b, new Rectangle(x, y, w, h)));
 				x += w + Gap;
 			}
-			if (btnAdd.Visible)
+			if (showAddButton)
 			{
 				if (x > Gap && x + h > width - Gap) { x = Gap; y += h + Gap; }
-				Point p = new Point(x + AutoScrollPosition.X, y + AutoScrollPosition.Y);
+				Point p = new Point(x, y - vbar.Value);
 				if (btnAdd.Location != p || btnAdd.Height != h) btnAdd.Bounds = new Rectangle(p, new Size(h, h));
 			}
-			Size min = new Size(0, y + h + Gap);
-			if (AutoScrollMinSize != min) AutoScrollMinSize = min;
+			// A scroll bar appears when the rows are taller than the control.
+			int content = y + h + Gap, view = ClientSize.Height;
+			bool needBar = content > view && view > 0;
+			if (needBar != barShown)
+			{
+				barShown = vbar.Visible = needBar;
+				if (!needBar) vbar.Value = 0;
+				Invalidate();
+			}
+			if (needBar)
+			{
+				vbar.Maximum = content - 1;
+				vbar.LargeChange = view;
+				vbar.SmallChange = h;
+				if (vbar.Value > content - view) vbar.Value = content - view;
+			}
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
@@ -112,7 +132,7 @@ namespace JsmPublicControl
 			Graphics g = e.Graphics;
 			g.Clear(BackColor);
 			LayoutTags(g);
-			g.TranslateTransform(AutoScrollPosition.X, AutoScrollPosition.Y);
+			g.TranslateTransform(0, -vbar.Value);
 			foreach (var kv in tagRects)
 			{
 				Rectangle r = kv.Value;
@@ -138,7 +158,7 @@ namespace JsmPublicControl
 		TagButton HitTest(Point p, out bool onClose)
 		{
 			onClose = false;
-			p.Offset(-AutoScrollPosition.X, -AutoScrollPosition.Y);
+			p.Offset(0, vbar.Value);
 			foreach (var kv in tagRects)
 			{
 				if (!kv.Value.Contains(p)) continue;
@@ -154,6 +174,13 @@ namespace JsmPublicControl
 			bool onClose;
 			TagButton b = HitTest(e.Location, out onClose);
 			if (b != hovered) { hovered = b; Invalidate(); }
+		}
+
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			base.OnMouseWheel(e);
+			if (barShown)
+				vbar.Value = Math.Max(0, Math.Min(vbar.Maximum - vbar.LargeChange + 1, vbar.Value - e.Delta / 120 * vbar.SmallChange));
 		}
 
 		protected override void OnMouseLeave(EventArgs e)

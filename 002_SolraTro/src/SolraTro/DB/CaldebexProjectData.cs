@@ -84,8 +84,8 @@ namespace SolraTro.DB
         }
 
         /// <summary>
-        /// Seeds a new project file from the template solsaro_doc.db. An existing file is never
-        /// overwritten, and nothing is created if the template is absent.
+        /// Seeds a new project file from the template jsmsoft_doc.db. An existing file is never
+        /// overwritten; an absent template is first made from the database schema.
         /// </summary>
         public static void CopyChildProjectDB(string childProjectDir,
             string childProjectGUID)
@@ -97,6 +97,10 @@ namespace SolraTro.DB
                 return;
             }
             string sourceProjectDBPath = Application.StartupPath + @"\jsmsoft_doc.db";
+            if (!System.IO.File.Exists(sourceProjectDBPath))
+            {
+                DBVerServive.CreateDB(sourceProjectDBPath);
+            }
             if (System.IO.File.Exists(sourceProjectDBPath))
             {
 

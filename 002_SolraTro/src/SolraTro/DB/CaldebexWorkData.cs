@@ -83,7 +83,7 @@ namespace SolraTro.DB
         {
             dcRelateNum = new Dictionary<string, int>();
             string[] arrUIType = new string[] { UI_Type_Thing_Collector, UI_Type_Thing_SeventDay, UI_Type_Thing_Foreign, UI_Type_Thing_Assign, UI_Type_Thing_Recycle };
-            List<string> lstWorkGUID = new List<string>();
+            HashSet<string> lstWorkGUID = new HashSet<string>();
             foreach (Dictionary<string, string> dcWorkInfo in sqliteDBService.GetDataInfo("select * from UserWorkList"))
             {
                 foreach (string uiType in arrUIType)

@@ -28,6 +28,7 @@ namespace SolraTro.Phone
             InitializeComponent();
             this.sqliteDBService = sqliteDBService;
             this.caldebexDataService = caldebexDataService;
+            CaldebexPersonGanttStyleConfig.LoadPersonGanttConfig(sqliteDBService);
             this.Load += new EventHandler(UcPersonList_Load);
             lstViewWorkList.ImageMouseClick +=new JsmTreeList.ListColumnImageEventHandler(lstViewWorkList_ImageMouseClick);
         }
