@@ -21,10 +21,10 @@ namespace QuadaNor.Tests
     {
         /// <summary>
         /// Opens the compare window on two files as QuadaNor.exe does and waits until it is drawn;
-        /// ignoreAtLineStart, if given, is a "from X to line end" ignore rule; before runs once the
-        /// window (and its settings) is loaded, before the comparison starts.
+        /// rule, if given, sets the compare rule in use; before runs once the window (and its
+        /// settings) is loaded, before the comparison starts.
         /// </summary>
-        internal static Results Compare(string[] left, string[] right, string ignoreAtLineStart = null, System.Action before = null)
+        internal static Results Compare(string[] left, string[] right, System.Action<CompareRule> rule = null, System.Action before = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -34,9 +34,12 @@ namespace QuadaNor.Tests
             if (before != null)
                 before();
             r.TwoCompare(Path.Combine(dir, "left.txt"), Path.Combine(dir, "right.txt"));
-            List<string> rule = CompareRule.getInstance().SeperateCharAtEnd_Text;
-            if (ignoreAtLineStart != null)
-                rule.AddRange(new[] { ignoreAtLineStart, "行尾" });
+            CompareRule saved = CompareRule._compareRule;
+            if (rule != null)
+            {
+                CompareRule._compareRule = new CompareRule();
+                rule(CompareRule._compareRule);
+            }
             try
             {
                 r.Show();
@@ -50,9 +53,29 @@ namespace QuadaNor.Tests
             }
             finally
             {
-                rule.Clear();
+                CompareRule._compareRule = saved;
             }
             return r;
+        }
+
+        /// <summary>
+        /// Runs act and closes each modal dialog (message box) it opens; returns their captions.
+        /// </summary>
+        internal static List<string> Dialogs(Form owner, System.Action act)
+        {
+            List<string> shown = new List<string>();
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f != owner && f.Modal) { shown.Add(f.Text); f.DialogResult = DialogResult.No; }
+                }
+            };
+            closer.Start();
+            act();
+            closer.Stop();
+            return shown;
         }
 
         internal static T Field<T>(object o, string name)
@@ -79,15 +102,17 @@ namespace QuadaNor.Tests
         }
 
         [Fact]
-        public void IgnoreRule_TurnsAChangedBlockIntoAnIgnoredOne()
+        public void IgnoreRules_TurnAChangedBlockIntoAnIgnoredOne_OrCompareLinesAsTheyTransformThem()
         {
             string[] left = { "a", "// old note", "c" };
-            string[] right = { "a", "// new note", "c" };
+            string[] right = { "A", "// new note", "c" };
 
             TreeListView plain = Field<TreeListView>(Compare(left, right), "TreeLeft");
-            TreeListView ignored = Field<TreeListView>(Compare(left, right, "//"), "TreeLeft");
+            TreeListView ignored = Field<TreeListView>(Compare(left, right, cr => { cr.IgnoreCaps = true; cr.SeperateCharAtEnd_Text.AddRange(new[] { "//", "行尾" }); }), "TreeLeft");
 
+            Assert.Equal(FileColorSet.getInstance().BackgroundColor_Replace2, plain.Nodes[0].BackColor);
             Assert.Equal(FileColorSet.getInstance().BackgroundColor_Replace2, plain.Nodes[1].BackColor);
+            Assert.Equal(FileColorSet.getInstance().BackgroundColor_Nochange2, ignored.Nodes[0].BackColor);
             Assert.Equal(FileColorSet.getInstance().BackgroundColor_Ignore2, ignored.Nodes[1].BackColor);
         }
 

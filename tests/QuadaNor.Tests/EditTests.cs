@@ -38,7 +38,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" ", right.Nodes[0].SubItems[0].Text);
             Assert.True(DiffTests.Field<bool>(r, "bChangeRight"));
             Assert.False(DiffTests.Field<bool>(r, "bChangeLeft"));
-            r.Close();
+            DiffTests.Dialogs(r, r.Close);
         }
 
         [Fact]
@@ -58,7 +58,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" beta", right.Nodes[1].SubItems[0].Text);
             DiffTests.Field<ToolStripSplitButton>(r, "RedoToolButton").PerformButtonClick();
             Assert.Equal(" typed", right.Nodes[1].SubItems[0].Text);
-            r.Close();
+            DiffTests.Dialogs(r, r.Close);
         }
     }
 }

@@ -13,24 +13,9 @@ namespace QuadaNor.Tests
     {
         private static readonly string[] Left = { "alpha", "beta", "gamma", "delta" };
 
-        /// <summary>
-        /// Runs the search and returns the captions of the message boxes it showed (closing them).
-        /// </summary>
         private static List<string> Find(Results r, string text, bool ignoreCase = true, bool up = false)
         {
-            List<string> shown = new List<string>();
-            Timer closer = new Timer { Interval = 100 };
-            closer.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
-                {
-                    if (f != r && f.Modal) { shown.Add(f.Text); f.Close(); }
-                }
-            };
-            closer.Start();
-            r.Find(text, "左边", false, ignoreCase, up, false);
-            closer.Stop();
-            return shown;
+            return DiffTests.Dialogs(r, () => r.Find(text, "左边", false, ignoreCase, up, false));
         }
 
         private static string Selected(Results r)

@@ -23,6 +23,21 @@ namespace QuadaNor.Tests
 
         private string leftFile, rightFile;
 
+        /// <summary>
+        /// The Rules folder that ships beside QuadaNor.exe (copied beside this assembly) is put
+        /// beside the test host too, which is the program's Application.StartupPath here.
+        /// </summary>
+        static ResultsJobsTests()
+        {
+            string from = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Rules");
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(Application.StartupPath, "Rules", file.Substring(from.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to, true);
+            }
+        }
+
         private Results Open(string[] left, string[] right, string ext = ".txt")
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -82,6 +97,16 @@ namespace QuadaNor.Tests
             return t;
         }
 
+        /// <summary>
+        /// Closes the window, answering No to the save prompt.
+        /// </summary>
+        private static void Close(Results r)
+        {
+            System.Windows.Forms.Timer no = Answer(r, DialogResult.No);
+            r.Close();
+            no.Stop();
+        }
+
         private static TreeListView L(Results r) { return F<TreeListView>(r, "TreeLeft"); }
         private static TreeListView R(Results r) { return F<TreeListView>(r, "TreeRight"); }
         private static FileColorSet Colors { get { return FileColorSet.getInstance(); } }
@@ -104,22 +129,22 @@ namespace QuadaNor.Tests
             Assert.Equal(Colors.BackgroundColor_None2, L(r).Nodes[3].BackColor);
             Assert.Equal(Colors.BackgroundColor_Add2, R(r).Nodes[3].BackColor);
             Assert.Equal("载入完毕 (2 处差异段)", F<ToolStripStatusLabel>(r, "toolStripStatusLabel1").Text);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
         public void ShowDifferentAndSame_FoldTheOtherLines_ShowAllUnfolds()
         {
-            Results r = Open(Left, Right);
+            Results r = Open(new[] { "1", "2", "3", "old", "4", "5" }, new[] { "1", "2", "3", "new", "4", "5", "6", "7" });
 
             F<ToolStripButton>(r, "ShowDifferent").PerformClick();
-            Assert.True(L(r).Nodes.Count < 5);
+            Assert.Equal(5, L(r).Nodes.Count);
             Assert.True(F<ToolStripMenuItem>(r, "显示不同ToolStripMenuItem").Checked);
             F<ToolStripButton>(r, "ShowSame").PerformClick();
-            Assert.True(L(r).Nodes.Count < 5);
+            Assert.Equal(7, L(r).Nodes.Count);
             F<ToolStripButton>(r, "ShowAll").PerformClick();
-            Assert.Equal(5, L(r).Nodes.Count);
-            r.Close();
+            Assert.Equal(8, L(r).Nodes.Count);
+            Close(r);
         }
 
         [Fact]
@@ -131,7 +156,7 @@ namespace QuadaNor.Tests
             Assert.NotEqual(Colors.BackgroundColor_Nochange2, L(r).SelectedNode.BackColor);
             F<ToolStripButton>(r, "PreBlock").PerformClick();
             Assert.NotEqual(Colors.BackgroundColor_Nochange2, L(r).SelectedNode.BackColor);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -152,7 +177,7 @@ namespace QuadaNor.Tests
             Call(r, "panel3_MouseDown", ruler, new MouseEventArgs(MouseButtons.Left, 1, 10, ruler.Height - 20, 0));
             Assert.True(L(r).vscrollBar.Value > 0);
             Assert.Equal(L(r).vscrollBar.Value, R(r).vscrollBar.Value);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -166,7 +191,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
             F<ToolStripSplitButton>(r, "RedoToolButton").PerformButtonClick();
             Assert.Equal(" the quick brown fox jumps", R(r).Nodes[1].SubItems[0].Text);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -183,7 +208,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" GAMMA", L(r).Nodes[2].SubItems[0].Text);
             Assert.Equal(6, L(r).Nodes.Count);
             Assert.Equal(6, R(r).Nodes.Count);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -233,7 +258,7 @@ namespace QuadaNor.Tests
             Assert.StartsWith(" gamma", R(r).Nodes[0].SubItems[0].Text);
             F<ToolStripMenuItem>(r, "删除ToolStripMenuItem").PerformClick();
             Assert.Equal(" ", R(r).Nodes[0].SubItems[0].Text);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -250,7 +275,7 @@ namespace QuadaNor.Tests
             F<ToolStripSplitButton>(r, "UndoToolButton").PerformButtonClick();
             Assert.Equal(5, L(r).Nodes.Count);
             Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -266,7 +291,7 @@ namespace QuadaNor.Tests
             Call(r, "TreeLeft_MouseDown", L(r), RowClick(leftX.Index, 100));
             Assert.Equal(before + Math.Abs(leftX.Index + 1 - rightLine), L(r).Nodes.Count);
             Assert.Equal(leftX.Index, R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -277,7 +302,7 @@ namespace QuadaNor.Tests
             Call(r, "TreeLeft_MouseClick", L(r), RowClick(1, 30));
             F<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
             Assert.Equal(new[] { "alpha", "the quick brown fox jumps", "gamma", "added line", "delta" }, File.ReadAllLines(rightFile));
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -290,7 +315,7 @@ namespace QuadaNor.Tests
             Loaded(r);
             Assert.Equal(4, R(r).Nodes.Count);
             Assert.Equal("载入完毕 (0 处差异段)", F<ToolStripStatusLabel>(r, "toolStripStatusLabel1").Text);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -303,7 +328,7 @@ namespace QuadaNor.Tests
             r.Find("delta", "右边", false, true, false, false);
             Assert.Equal("5:", R(r).SelectedNode.Text);
             dialog.Close();
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -316,7 +341,7 @@ namespace QuadaNor.Tests
             catch (System.ComponentModel.Win32Exception) { }   // no browser on this machine
             string page = Directory.GetFiles(reportDir, "*.html").OrderBy(File.GetLastWriteTime).Last();
             Assert.Contains("the quick brown cat jumps", File.ReadAllText(page));
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -331,9 +356,10 @@ namespace QuadaNor.Tests
             Results second = Application.OpenForms.OfType<Results>().Single(f => f != r);
             Loaded(second);
             Assert.Equal(4, L(second).Nodes.Count);
-            Assert.Equal("        a--;", File.ReadAllLines(Path.Combine(Application.StartupPath, "Rules", "temp", "codeRight.cs"))[2]);
-            second.Close();
-            r.Close();
+            Assert.Equal(new[] { "         a++;", "         a--;" },
+                new[] { L(second).Nodes[2].SubItems[0].Text, R(second).Nodes[2].SubItems[0].Text }.OrderBy(t => t, StringComparer.Ordinal));
+            Close(second);
+            Close(r);
         }
 
         [Fact]
@@ -350,7 +376,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" the quick brown cat jumps", R(r).Nodes[1].SubItems[0].Text);
             lockRight.PerformClick();
             Assert.Equal("锁定", lockRight.ToolTipText);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -358,11 +384,11 @@ namespace QuadaNor.Tests
         {
             Results r = Open(Left, Right, ".cs");
             Assert.True(F<ToolStripMenuItem>(r, "C_Rules").Checked);
-            r.Close();
+            Close(r);
             r = Open(Left, Right, ".txt");
             Assert.True(F<ToolStripMenuItem>(r, "Txt_Rules").Checked);
             Assert.False(F<ToolStripMenuItem>(r, "C_Rules").Checked);
-            r.Close();
+            Close(r);
         }
 
         [Fact]
@@ -397,7 +423,7 @@ namespace QuadaNor.Tests
                 File.Delete(rule);
                 File.Delete(Path.Combine(Application.StartupPath, "Rules", "FileColorSet.nfb"));
                 CompareRule._compareRule = new CompareRule();
-                r.Close();
+                Close(r);
             }
         }
     }

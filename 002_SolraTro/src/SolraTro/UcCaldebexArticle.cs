@@ -829,6 +829,8 @@ namespace SolraTro
 				// Category nodes are keyed by their GUID Tag; the create node's "Create" Tag is
 				// looked up the same way.
 				int relateNum = this.caldebexDataService.GetRelateNum(node.Tag.ToString());
+				// A category added since the load has no count column yet.
+				if(node.SubItems.Count < 1) node.SubItems.Add("");
 				if(relateNum > 0){
 					node.SubItems[0].Text = relateNum.ToString();
 				}else{

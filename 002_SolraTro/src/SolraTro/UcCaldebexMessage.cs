@@ -365,7 +365,7 @@ namespace SolraTro
 					
 					if(!string.IsNullOrEmpty(relateToID)){ 
 						ncontext += "我·"+relateItem["ToName"]+
-								"·To "+SyncManage.GetUserName(relateItem["ToID"])+"\n"+SyncManage.GetDateDistance(relateItem["ToTime"]);
+								"·To "+SyncManage.GetUserName(relateToID.Split(',')[0])+"\n"+SyncManage.GetDateDistance(relateItem["ToTime"]);
 					}
 					
 					
@@ -903,8 +903,7 @@ namespace SolraTro
 				
 				int relateNum = caldebexDataService.GetRelateNum(nodeTag);
 				if(relateNum>0){
-					// Writes to the sub-item added at load time. A node added later without one,
-					// such as a new category, would fail here.
+					// Writes to the sub-item added at load time.
 					node.SubItems[0].Text = relateNum.ToString();
 				}else{
 					node.SubItems[0].Text = "";
@@ -918,6 +917,8 @@ namespace SolraTro
 				if(node.Tag == null) continue;
 				
 				int relateNum = caldebexDataService.GetRelateNum(node.Tag.ToString());
+				// A category added since the load has no count column yet.
+				if(node.SubItems.Count < 1) node.SubItems.Add("");
 				if(relateNum>0){
 					node.SubItems[0].Text = relateNum.ToString();
 				}else{

@@ -894,6 +894,8 @@ namespace SolraTro
                 // An empty remark is still saved, but the row keeps its current display name.
                 if (text != "")
                 {
+                    // The other tabs take the name from SyncManage.
+                    SyncManage.UpdateContactPerson(SyncManage.GetPersonGUID(dic), text);
                     node.Text = text;
                     this.lstViewWorkList.Invalidate();
                 }
@@ -980,6 +982,8 @@ namespace SolraTro
                 node = (TreeListNode)item;
                 if (node.Tag == null) continue;
                 int num = this.caldebexDataService.GetRelateNum(node.Tag.ToString());
+                // A category added since the load has no count column yet.
+                if (node.SubItems.Count < 1) node.SubItems.Add("");
                 if (num > 0)
                 {
                     node.SubItems[0].Text = num.ToString();
@@ -2051,6 +2055,7 @@ namespace SolraTro
             this.btnSync.TabIndex = 0;
             this.btnSync.Text = "jsm button";
             this.btnSync.Tip = "";
+            this.btnSync.Click += new System.EventHandler(this.同步ToolStripMenuItem_Click);
             // 
             // btnUserInfo
             // 

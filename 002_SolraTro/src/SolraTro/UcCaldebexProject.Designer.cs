@@ -246,6 +246,7 @@ namespace SolraTro
             this.设置开始时间ToolStripMenuItem.Name = "设置开始时间ToolStripMenuItem";
             this.设置开始时间ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.设置开始时间ToolStripMenuItem.Text = "设置开始时间";
+            this.设置开始时间ToolStripMenuItem.Click += new System.EventHandler(this.设置开始时间ToolStripMenuItem_Click);
             // 
             // 设置优先级ToolStripMenuItem
             // 
@@ -253,6 +254,7 @@ namespace SolraTro
             this.设置优先级ToolStripMenuItem.Name = "设置优先级ToolStripMenuItem";
             this.设置优先级ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.设置优先级ToolStripMenuItem.Text = "设置优先级";
+            this.设置优先级ToolStripMenuItem.Click += new System.EventHandler(this.设置优先级ToolStripMenuItem_Click);
             // 
             // 设置分类ToolStripMenuItem
             // 
@@ -293,18 +295,21 @@ namespace SolraTro
             this.删除事务ToolStripMenuItem.Name = "删除事务ToolStripMenuItem";
             this.删除事务ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.删除事务ToolStripMenuItem.Text = "删除";
+            this.删除事务ToolStripMenuItem.Click += new System.EventHandler(this.删除事务ToolStripMenuItem_Click);
             // 
             // 恢复事务ToolStripMenuItem
             // 
             this.恢复事务ToolStripMenuItem.Name = "恢复事务ToolStripMenuItem";
             this.恢复事务ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.恢复事务ToolStripMenuItem.Text = "恢复";
+            this.恢复事务ToolStripMenuItem.Click += new System.EventHandler(this.恢复事务ToolStripMenuItem_Click);
             // 
             // 彻底删除事务ToolStripMenuItem
             // 
             this.彻底删除事务ToolStripMenuItem.Name = "彻底删除事务ToolStripMenuItem";
             this.彻底删除事务ToolStripMenuItem.Size = new System.Drawing.Size(148, 22);
             this.彻底删除事务ToolStripMenuItem.Text = "彻底删除";
+            this.彻底删除事务ToolStripMenuItem.Click += new System.EventHandler(this.彻底删除事务ToolStripMenuItem_Click);
             // 
             // imageList2
             // 
@@ -1326,6 +1331,7 @@ namespace SolraTro
             this.btnSync.TabIndex = 0;
             this.btnSync.Text = "jsm button";
             this.btnSync.Tip = "";
+            this.btnSync.Click += new System.EventHandler(this.同步ToolStripMenuItem_Click);
             // 
             // btnUserInfo
             // 

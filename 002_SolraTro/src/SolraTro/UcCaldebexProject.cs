@@ -307,7 +307,9 @@ namespace SolraTro
                 }
                 if (toID != "")
                 {
-                    string toPersonName = SyncManage.dcPerson.ContainsKey(toID) ? SyncManage.dcPerson[toID] : "（）";
+                    // ToID holds "receiver[,notify]"; the receiver is shown.
+                    string toPersonID = toID.Split(',')[0];
+                    string toPersonName = SyncManage.dcPerson.ContainsKey(toPersonID) ? SyncManage.dcPerson[toPersonID] : "（）";
                     workInfo = workInfo + workData["ToName"] + "·To " + toPersonName;
                     if (workData.ContainsKey("ToTime") && workData["ToTime"] != "")
                     {
@@ -423,7 +425,7 @@ namespace SolraTro
         void AttachProjectReqBug(Dictionary<string, TreeListNode> dpNodeReqBug, string projectGUID)
         {
             // Work rows with the same GUID keep the first node. Later rows are dropped.
-            List<Dictionary<string, string>> lstReqBug = caldebexDataService.GetReqBug(projectGUID);
+            List<Dictionary<string, string>> lstReqBug = caldebexDataService.GetReqBug(projectGUID, currentUIType == CaldebexProjectData.UI_Type_Project_Recycle);
             foreach (Dictionary<string, string> workData in lstReqBug)
             {
                 string id = workData["GUID"];
@@ -1283,10 +1285,60 @@ namespace SolraTro
             }
             else
             {
-                设置开始时间ToolStripMenuItem.Visible = true;
-                设置优先级ToolStripMenuItem.Visible = true;
-                删除事务ToolStripMenuItem.Visible = true;
+                // The editor takes the right-clicked item, as the items below act through it.
+                lstViewWorkList_NodeMouseClick(null, null);
+                bool isDelete = (node.Tag as Dictionary<string, string>)["IsDelete"] == "1";
+                设置开始时间ToolStripMenuItem.Visible = !isDelete;
+                设置优先级ToolStripMenuItem.Visible = !isDelete;
+                删除事务ToolStripMenuItem.Visible = !isDelete;
+                恢复事务ToolStripMenuItem.Visible = isDelete;
+                彻底删除事务ToolStripMenuItem.Visible = isDelete;
             }
+        }
+
+        //事务开始时间
+        void 设置开始时间ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            TreeListNode node = lstViewWorkList.SelectedNode;
+            if (node == null || node.ImageIndex >= 10) return;
+            Dictionary<string, string> workData = node.Tag as Dictionary<string, string>;
+            FrmSelectWorkDate frmSelect = new FrmSelectWorkDate();
+            frmSelect.SetWorkDate(workData.ContainsKey("WorkDate") ? workData["WorkDate"] : "", workData.ContainsKey("WorkTime") ? workData["WorkTime"] : "");
+            if (frmSelect.ShowDialog() == DialogResult.OK)
+            {
+                ucProjectWorkEdit.SetWorkDate(frmSelect.WorkDate, frmSelect.WorkTime);
+            }
+        }
+
+        //事务优先级
+        void 设置优先级ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            TreeListNode node = lstViewWorkList.SelectedNode;
+            if (node == null || node.ImageIndex >= 10) return;
+            FrmSelectImportant frmSelect = new FrmSelectImportant();
+            frmSelect.Important = (node.Tag as Dictionary<string, string>)["Important"];
+            if (frmSelect.ShowDialog() == DialogResult.OK)
+            {
+                ucProjectWorkEdit.SetImportant(frmSelect.Important);
+            }
+        }
+
+        //事务移动到回收站
+        void 删除事务ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ucProjectWorkEdit.DeleteWork();
+        }
+
+        //从回收站恢复事务
+        void 恢复事务ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ucProjectWorkEdit.RecoverWork();
+        }
+
+        //从回收站永久删除
+        void 彻底删除事务ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ucProjectWorkEdit.ClearWork();
         }
 
         //关注项目

@@ -219,7 +219,7 @@ namespace SolraTro
         private void LoadWorkTagList(string workGUID)
         {
             this.tagWorkList.Tags.TagButtons.Clear();
-            List<Dictionary<string, string>> workTagList = new List<Dictionary<string,string>>();
+            List<Dictionary<string, string>> workTagList = CaldebexWorkService.GetWorkTag(this.sqliteDBService, CaldebexWorkService.WorkTagTable, workGUID);
             if (workTagList.Count < 1)
             {
                 panelWorkTagList.Height = 0;
@@ -241,7 +241,7 @@ namespace SolraTro
         private void LoadWorkAttachList(string workGUID)
         {
             this.panelAttachList.Controls.Clear();
-            List<Dictionary<string, string>> workAttachList = new List<Dictionary<string, string>>();
+            List<Dictionary<string, string>> workAttachList = this.sqliteDBService.GetDataInfo("UserWorkAttachment", "UserWorkListID", workGUID);
             if (workAttachList.Count < 1)
             {
                 panelWorkAttachList.Height = 0;
@@ -270,7 +270,7 @@ namespace SolraTro
         private void LoadWorkCommentList(string workGUID)
         {
             this.panelCommentList.Controls.Clear();
-            List<Dictionary<string, string>> workCommentList = new List<Dictionary<string, string>>();
+            List<Dictionary<string, string>> workCommentList = this.sqliteDBService.GetDataInfo("UserWorkComment", "UserWorkListID", workGUID);
             if (workCommentList.Count < 1)
             {
                 panelWorkCommentList.Height = 0;

@@ -74,9 +74,8 @@ namespace SolraTro.DB
                 {
                     AddRelateNum(UI_Type_Article_Recycle);
                 }
-                // All counts every top-level row, including ones with IsDelete = 1, while the All
-                // list excludes them, so the sidebar number can exceed the listed rows.
-                AddRelateNum(UI_Type_Article_All);
+                // All counts the top-level rows that are not deleted, as its list shows them.
+                if (dcArticleInfo["IsDelete"] != "1") AddRelateNum(UI_Type_Article_All);
 
                 if (dcArticleInfo.ContainsKey("FromID") && !string.IsNullOrEmpty(dcArticleInfo["FromID"]))
                 {

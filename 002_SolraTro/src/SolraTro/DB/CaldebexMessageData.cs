@@ -105,6 +105,8 @@ namespace SolraTro.DB
                     AddRelateNum(dcMessageTypeContrast["UserMessageTypeID"]);
                 }
             }
+            // Unread messages are those of the unread list.
+            dcRelateNum[UI_Type_Message_UnRead] = GetMessageList(sqliteDBService, UI_Type_Message_UnRead, "").Count;
         }
 
         /// <summary>

@@ -72,11 +72,15 @@ namespace SolraTro.DB
                 }
                 else if (dc["IsDelete"] == "1")
                 {//被删除到回收站里
-                    AddRelateNum(UI_Type_Person_Recycle);
+                    // As in the lists: the recycle bin leaves out strangers (ContactStickNum 1),
+                    // whom the stranger list shows whether deleted or not.
+                    if (dc["ContactStickNum"] != "1") AddRelateNum(UI_Type_Person_Recycle);
+                    else if (!string.IsNullOrEmpty(dc["ContactDate"])) AddRelateNum(UI_Type_Person_RecentUnContactPerson);
                 }
                 else
                 {
-                    AddRelateNum(UI_Type_Person_All);
+                    // The address book lists no strangers.
+                    if (dc["ContactStickNum"] != "1") AddRelateNum(UI_Type_Person_All);
 
                     if (dc.ContainsKey("ContactDate") && !string.IsNullOrEmpty(dc["ContactDate"]))
                     {

@@ -228,6 +228,10 @@ namespace SolraTro.DB
                 {
                     AddRelateNum(UI_Type_Project_Participant);
                 }
+                if (GetReqBug(dcProject["GUID"], true).Count > 0)
+                {
+                    AddRelateNum(UI_Type_Project_Recycle);
+                }
 
                 // Keeps only category links whose project exists locally, so links to projects
                 // that are not on disk are not counted.
@@ -282,7 +286,7 @@ namespace SolraTro.DB
 
         /// <summary>
         /// Returns the projects for one view. uiValue is used only by the category and tag views.
-        /// The recycle view and unknown types return an empty list.
+        /// Unknown types return an empty list.
         /// </summary>
         public List<Dictionary<string, string>> GetProjectList(
             SqliteDBService sqliteDBService, string uiType, string uiValue)
@@ -356,7 +360,14 @@ namespace SolraTro.DB
             }
             else if (uiType == UI_Type_Project_Recycle)
             {
-
+                // The projects holding deleted requirements and bugs, which are listed under them.
+                foreach (var dcProject in lstProjectList)
+                {
+                    if (GetReqBug(dcProject["GUID"], true).Count > 0)
+                    {
+                        lstProject.Add(dcProject);
+                    }
+                }
             }
             else if (uiType == UI_Type_Project_Type)
             {
@@ -449,12 +460,12 @@ new Dictionary<string, Dictionary<string, string>>();
         }
 
         /// <summary>
-        /// Work items not marked deleted, in id order.
+        /// Work items not marked deleted (or, for the recycle bin, those marked deleted), in id order.
         /// </summary>
-        public List<Dictionary<string, string>> GetReqBug(string projectGUID)
+        public List<Dictionary<string, string>> GetReqBug(string projectGUID, bool isDelete = false)
         {
             var projectSqliteService = GetSqlliteDBService(projectGUID);
-            string sql = "select * from UserWorkList where IsDelete != 1 order by id";
+            string sql = "select * from UserWorkList where IsDelete " + (isDelete ? "=" : "!=") + " 1 order by id";
             var lstCon = projectSqliteService.GetDataInfo(sql);
             return lstCon;
         }

@@ -155,7 +155,7 @@ namespace SolraTro.Service
                         {
                             if (logItem.GUID == GUID &&
                                 logItem.Field == dicLocalLog["Field"] &&
-                                logItem.Value == dicLocalLog["Field"])
+                                logItem.Value == dicLocalLog["Value"])
                             {
                                 found = true;
                             }
@@ -163,7 +163,7 @@ namespace SolraTro.Service
                         else if (Operation == "delete")
                         {
                             if (logItem.Field == dicLocalLog["Field"] &&
-                                logItem.Value == dicLocalLog["Field"])
+                                logItem.Value == dicLocalLog["Value"])
                             {
                                 found = true;
                             }

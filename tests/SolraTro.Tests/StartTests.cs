@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using SolraTro.DB;
+using SolraTro.Service;
+using Xunit;
+
+namespace SolraTro.Tests
+{
+    /// <summary>
+    /// The program's start as Program.Main runs it: FrmBindCaldebexUser finds the bound account's database in
+    /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid).
+    /// </summary>
+    [Collection("SolraTro")]
+    public class StartTests : IDisposable
+    {
+        readonly string userID = Guid.NewGuid().ToString();
+        readonly string dbPath;
+        readonly string validPath = Path.Combine(Application.StartupPath, "valid.txt");
+
+        public StartTests()
+        {
+            // The bound account's database, made from the schema as the sync server makes it.
+            dbPath = SyncManage.GetDBPath(userID).Replace('\\', Path.DirectorySeparatorChar);
+            Directory.CreateDirectory(Path.GetDirectoryName(dbPath));
+            SqliteDBService db = new SqliteDBService("Data Source=" + dbPath + ";");
+            DBVerServive.UpdateDBSchema(db);
+            db.CloseConn();
+            SyncManage.sqliteDBService = null;
+        }
+
+        public void Dispose()
+        {
+            SqliteDBService db = SyncManage.sqliteDBService;
+            DialogTestEnv.NewUserDB(); // what a start thread still running reads instead of the database deleted here
+            if (db != null) db.CloseConn();
+            File.Delete(dbPath);
+            File.Delete(validPath);
+        }
+
+        void AddUserInfo(string validActive)
+        {
+            new APICloudManage.APICloudHelper().CreateClassInfo("userinfo", new JObject
+            {
+                ["user_ID"] = userID, ["phone"] = "13800000000", ["ValidActive"] = validActive, ["ValidPwd"] = "abc123"
+            }.ToString());
+        }
+
+        /// <summary>
+        /// FrmMain's start thread (version check, device, avatars) reads the user database and ends by reading
+        /// the account's userinfo record: wait for it before the database goes away.
+        /// </summary>
+        static void WaitForStartThread(FrmMain main)
+        {
+            for (int i = 0; i < 100 && DialogTestEnv.Field<string>(main, "id") == ""; i++) Thread.Sleep(50);
+            Thread.Sleep(100);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void StartWithBoundAccountShowsSplashAndOpensMainOnWorkTab()
+        {
+            AddUserInfo("0");
+            FrmMain opened = null;
+            Control shown = null;
+            Assert.True(DialogTestEnv.Answer<FrmMain>(main =>
+            {
+                opened = main;
+                shown = DialogTestEnv.Field<Panel>(main, "panelMain").Controls[0];
+                main.Close();
+            }, () =>
+            {
+                using (FrmBindCaldebexUser form = new FrmBindCaldebexUser(userID)) form.Show();
+            }));
+            WaitForStartThread(opened);
+            Assert.Equal(userID, SyncManage.userID);
+            Assert.Equal("加载数据中... ...", opened._fi.labelText.Text);
+            Assert.False(opened._fi.Visible);
+            Assert.IsType<UcCaldebexWork>(shown);
+            Assert.NotNull(SyncManage.sqliteDBService);
+        }
+
+        [Fact]
+        public void EachTabOpens()
+        {
+            AddUserInfo("0");
+            SyncManage.userID = userID;
+            FrmMain main = new FrmMain();
+            try
+            {
+                main.Show();
+                Panel panelMain = DialogTestEnv.Field<Panel>(main, "panelMain");
+                foreach (string tab in new[] { "Work", "Person", "Message", "Article", "Project" })
+                {
+                    DialogTestEnv.Call(main, "btnSwitch" + tab + "_Click", null, EventArgs.Empty);
+                    Application.DoEvents();
+                    Assert.Equal("UcCaldebex" + tab, panelMain.Controls[0].GetType().Name);
+                    Assert.True(panelMain.Controls[0].Visible);
+                }
+            }
+            finally
+            {
+                WaitForStartThread(main);
+            }
+        }
+
+        [Fact]
+        public void LoginCheckRefusesWrongPasswordAndLetsTheRightOneIn()
+        {
+            AddUserInfo("1");
+            File.WriteAllText(validPath, "1");
+            string refused = null;
+            bool openedOnWrong = true;
+            FrmMain opened = null;
+            System.Windows.Forms.Timer seen = new System.Windows.Forms.Timer { Interval = 20 };
+            seen.Tick += delegate { opened = opened ?? Application.OpenForms.OfType<FrmMain>().FirstOrDefault(); };
+            seen.Start();
+            bool asked = DialogTestEnv.Answer<FrmValid>(valid =>
+            {
+                DialogTestEnv.Find<TextBox>(valid, "txtPwd").Text = "abc";
+                DialogTestEnv.Click(DialogTestEnv.Find<Button>(valid, "btnOK"));
+                refused = DialogTestEnv.Find<Label>(valid, "lblInfo").Text;
+                openedOnWrong = !valid.Visible || opened != null;
+                // The right password opens FrmMain (closed by Answer as any other dialog).
+                DialogTestEnv.Find<TextBox>(valid, "txtPwd").Text = "abc123";
+                DialogTestEnv.Click(DialogTestEnv.Find<Button>(valid, "btnOK"));
+            }, () =>
+            {
+                using (FrmBindCaldebexUser form = new FrmBindCaldebexUser(userID)) form.Show();
+            });
+            seen.Dispose();
+            if (opened != null) WaitForStartThread(opened);
+            Assert.True(asked);
+            Assert.NotNull(opened);
+            Assert.Equal("密码错误，请重新输入！", refused);
+            Assert.False(openedOnWrong);
+        }
+    }
+}
