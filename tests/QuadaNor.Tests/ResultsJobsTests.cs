@@ -208,6 +208,10 @@ namespace QuadaNor.Tests
             Assert.Equal(" GAMMA", L(r).Nodes[2].SubItems[0].Text);
             Assert.Equal(6, L(r).Nodes.Count);
             Assert.Equal(6, R(r).Nodes.Count);
+
+            Call(r, "TreeLeft_NodeMouseClick", L(r), L(r).Nodes[5]);
+            Call(r, "txtNode_KeyDown", editor, new KeyEventArgs(Keys.Return));
+            Assert.Equal(7, L(r).Nodes.Count);
             Close(r);
         }
 
@@ -358,6 +362,26 @@ namespace QuadaNor.Tests
             Assert.Equal(4, L(second).Nodes.Count);
             Assert.Equal(new[] { "         a++;", "         a--;" },
                 new[] { L(second).Nodes[2].SubItems[0].Text, R(second).Nodes[2].SubItems[0].Text }.OrderBy(t => t, StringComparer.Ordinal));
+            Close(second);
+            Close(r);
+        }
+
+        [Fact]
+        public void CompareSelection_OpensASecondWindowOnTheSelectedLines()
+        {
+            Results r = Open(Left, Right);
+            foreach (TreeListView tree in new[] { L(r), R(r) })
+            {
+                tree.Nodes[1].Selected = true;   // Ctrl+click on lines 2 and 3 of each side
+                tree.Nodes[2].Selected = true;
+            }
+
+            F<ToolStripMenuItem>(r, "对比选中代码ToolStripMenuItem").PerformClick();
+            Results second = Application.OpenForms.OfType<Results>().Single(f => f != r);
+            Loaded(second);
+            Assert.Equal(2, L(second).Nodes.Count);
+            Assert.Equal(Colors.BackgroundColor_Replace2, L(second).Nodes[0].BackColor);
+            Assert.Equal(Colors.BackgroundColor_Nochange2, L(second).Nodes[1].BackColor);
             Close(second);
             Close(r);
         }

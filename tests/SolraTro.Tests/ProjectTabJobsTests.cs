@@ -82,7 +82,7 @@ namespace SolraTro.Tests
         {
             DialogTestEnv.Call(uc, "contextMenuStrip2_Opening", null, new CancelEventArgs());
             ToolStripMenuItem menuItem = DialogTestEnv.Field<ToolStripMenuItem>(uc, item);
-            Assert.True(menuItem.Visible);
+            Assert.True(menuItem.Available);
             typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menuItem, new object[] { EventArgs.Empty });
             return menuItem;
         }
@@ -147,6 +147,8 @@ namespace SolraTro.Tests
                 TreeListNode typeNode = DialogTestEnv.NodeWithTag(lstType, type["GUID"]);
                 Assert.Equal("1", typeNode.SubItems[0].Text);
                 lstType.SelectedNode = typeNode;
+                // A real click also starts a category drag, which the button's release ends; no mouse here.
+                lstType.AllowDrop = false;
                 DialogTestEnv.Call(uc, "lstViewWorkType_NodeMouseClick", lstType, typeNode);
                 Assert.True(Select(uc, a) != null && Select(uc, b) == null);
 
@@ -236,7 +238,7 @@ namespace SolraTro.Tests
                 Assert.Equal(2, rows.Count);
                 Assert.Equal(new[] { "2", "" }, new[] { rows[0]["IsComment"], rows[0]["FatherGUID"] });
                 Assert.Equal(new[] { "3", req["GUID"] }, new[] { rows[1]["IsComment"], rows[1]["FatherGUID"] });
-                Assert.StartsWith("BUG 我 ", Select(uc, rows[1]["GUID"]).SubItems[0].Text);
+                Assert.StartsWith("BUG 自己 ", Select(uc, rows[1]["GUID"]).SubItems[0].Text);
 
                 // No right to add work in someone else's project.
                 Select(uc, theirs);
@@ -346,7 +348,7 @@ namespace SolraTro.Tests
                     foreach (ListViewItem item in DialogTestEnv.Find<ListView>(f, "lstLog").Items) titles.Add(item.SubItems[2].Text);
                     f.Close();
                 }, () => DialogTestEnv.Call(edit, "流转信息ToolStripMenuItem_Click", null, EventArgs.Empty)));
-                Assert.Equal(new List<string> { "下发", "撤回" }, titles);
+                Assert.Equal(new List<string> { "创建", "下发", "撤回" }, titles);
 
                 // The list's context items: 删除, then in 回收站 恢复, 删除 again and 彻底删除.
                 Select(uc, b["GUID"]);

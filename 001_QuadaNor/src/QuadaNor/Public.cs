@@ -57,10 +57,12 @@ namespace QuadaNor
         }
 
         /// <summary>
-        /// The row at the same place in the other tree.
+        /// The row at the same place in the other tree (null for no row).
         /// </summary>
         public static TreeListNode FindMatchNode(TreeListNode node, TreeListView otherTree)
         {
+            if (node == null)
+                return null;
             if (node.Parent != null && node.Parent.Text != null)
                 return otherTree.Nodes[node.Parent.Index].Nodes[node.Index];
             return otherTree.Nodes[node.Index];

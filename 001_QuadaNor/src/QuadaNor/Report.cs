@@ -311,13 +311,13 @@ namespace QuadaNor
             if (this.coverNum == 0)
             {
                 filename = coverNum.ToString();
-                ReportPath = Application.StartupPath + "\\Report\\" + filename + ".html";
+                ReportPath = Path.Combine(reportDir, filename + ".html");
                 
             }
             else
             {
                 filename = this.coverNum.ToString();
-                ReportPath = Application.StartupPath + "\\Report\\" + filename + ".html";
+                ReportPath = Path.Combine(reportDir, filename + ".html");
                 // The field is reset so a later call on this instance does not reuse the matched
                 // number.
                 this.coverNum = 0;

@@ -35,17 +35,14 @@ namespace QuadaNor
         /// </summary>
         public void SelectTreeByLineNum(int line)
         {
-            TreeListNode node = Public.FindParentNode(line, TreeLeft);
+            TreeListNode node = Public.FindParentNode(line, TreeRight);
             if (node == null)
                 return;
-            TreeListNode otherNode = Public.FindMatchNode(node, TreeRight);
-            if (TreeLeft.SelectedNode != null) TreeLeft.SelectedNode.Selected = false;
             if (TreeRight.SelectedNode != null) TreeRight.SelectedNode.Selected = false;
-            TreeLeft.SelectedNode = node;
+            TreeRight.SelectedNode = node;
             node.Selected = true;
-            TreeRight.SelectedNode = otherNode;
-            otherNode.Selected = true;
-            TreeLeft.Invalidate();
+            // As a click on the row does: the left partner, the line boxes and the change label follow.
+            TreeRight_SelectedIndexChanged(TreeRight, EventArgs.Empty);
             TreeRight.Invalidate();
         }
 
@@ -326,8 +323,9 @@ namespace QuadaNor
                 txtNode.Visible = false;
                 SaveNodeEdit(txtNode.AccessibleDescription == "New");
             }
-            // A drag over several lines selects them and opens no editor; a locked side is not edited.
-            if (node == null || tree.SelectionStartLine != tree.SelectionEndLine || lockButton.ToolTipText == "解锁")
+            // A drag over several lines or a Ctrl/Shift click selects and opens no editor; a locked side is not edited.
+            if (node == null || tree.SelectionStartLine != tree.SelectionEndLine || Control.ModifierKeys != Keys.None
+                || lockButton.ToolTipText == "解锁")
             {
                 tree.Focus();
                 return;
