@@ -18,12 +18,24 @@ namespace SolraTro.Tests
     /// Project files lie under the program folder, so other tests' projects may be listed too.
     /// </summary>
     [Collection("SolraTro")]
-    public class ProjectTabJobsTests
+    public class ProjectTabJobsTests : IDisposable
     {
+        readonly List<string> projects = new List<string>();
+
+        /// <summary>The project files made by the test are removed, so the program folder does not fill up.</summary>
+        public void Dispose()
+        {
+            foreach (string guid in projects)
+            {
+                File.Delete(CaldebexProjectData.GetProjectDBPath(guid).Replace('\\', Path.DirectorySeparatorChar));
+            }
+        }
+
         /// <summary>A project file as the tab finds it on disk, managed by fzr.</summary>
-        static string NewProject(string name, string fzr)
+        string NewProject(string name, string fzr)
         {
             string guid = Guid.NewGuid().ToString();
+            projects.Add(guid);
             CaldebexProjectData.InitChildProjectDirectory(guid);
             CaldebexWorkService.AddProject(CaldebexProjectData.GetSqlliteDBService(guid), new Dictionary<string, string>
             {
@@ -127,6 +139,8 @@ namespace SolraTro.Tests
                 // 回收站: the deleted bug under its project, nothing else of it.
                 ShowView(uc, CaldebexProjectData.UI_Type_Project_Recycle);
                 Assert.Equal(mine, ((Dictionary<string, string>)Select(uc, deleted["GUID"]).Parent.Tag)["GUID"]);
+                ListContentView menu = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkMenu");
+                Assert.NotEqual("", DialogTestEnv.NodeWithTag(menu, CaldebexProjectData.UI_Type_Project_Recycle).SubItems[0].Text);
                 Assert.True(Select(uc, kept["GUID"]) == null && Select(uc, theirs) == null);
             }
         }
@@ -178,6 +192,7 @@ namespace SolraTro.Tests
                 }, () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty)));
                 Assert.True(emptyRefused);
                 string parent = CaldebexProjectData.GetLocalProjectList().Find(g => !before.Contains(g));
+                projects.Add(parent);
                 Assert.Equal("官网改版", Select(uc, parent).Text);
 
                 before = CaldebexProjectData.GetLocalProjectList();
@@ -187,6 +202,7 @@ namespace SolraTro.Tests
                     DialogTestEnv.Call(f, "btnSave_Click", null, EventArgs.Empty);
                 }, () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty)));
                 string child = CaldebexProjectData.GetLocalProjectList().Find(g => !before.Contains(g));
+                projects.Add(child);
                 Assert.Same(Select(uc, parent), Select(uc, child).Parent);
 
                 // No right to add a child project under someone else's project.
@@ -282,12 +298,14 @@ namespace SolraTro.Tests
             string mine = NewProject("官网改版", "u1"), theirs = NewProject("客户端", "u2");
             Dictionary<string, string> a = CaldebexWorkService.AddRequestBug(ProjectDB(mine), "u1", "登录页", "", "", "request");
             Dictionary<string, string> b = CaldebexWorkService.AddRequestBug(ProjectDB(mine), "u1", "注册页", "", "", "request");
+            Dictionary<string, string> n = CaldebexWorkService.AddRequestBug(ProjectDB(mine), "u1", "上线", "", "", "request");
             Dictionary<string, string> c = CaldebexWorkService.AddRequestBug(ProjectDB(theirs), "u2", "首页", "", "", "request");
             UcCaldebexProject uc = new UcCaldebexProject();
             using (DialogTestEnv.Host(uc))
             {
                 UcProjectWorkEdit edit = DialogTestEnv.Field<UcProjectWorkEdit>(uc, "ucProjectWorkEdit");
-                foreach (string[] send in new[] { new[] { a["GUID"], "下达" }, new[] { b["GUID"], "请示" } })
+                // item, type, stored ToID, shown receiver
+                foreach (string[] send in new[] { new[] { a["GUID"], "下达", "u2,u3", "张三" }, new[] { b["GUID"], "请示", "u2,u3", "张三" }, new[] { n["GUID"], "通知", "u3", "李四" } })
                 {
                     DialogTestEnv.Call(uc, "lstViewWorkList_NodeMouseClick", null, Select(uc, send[0]));
                     Assert.True(DialogTestEnv.Answer<FrmRelaseProjectWork>(f =>
@@ -297,9 +315,9 @@ namespace SolraTro.Tests
                         DialogTestEnv.Find<ComboBox>(f, "cbTaskNotify").Text = "李四";
                         DialogTestEnv.Click(f.btnOK);
                     }, () => DialogTestEnv.Call(edit, "发送ToolStripMenuItem_Click", null, EventArgs.Empty)));
-                    Assert.Equal(new[] { "下发", "u2,u3", send[1] }, new[] { Row(mine, send[0])["ReceiveState"], Row(mine, send[0])["ToID"], Row(mine, send[0])["ToName"] });
+                    Assert.Equal(new[] { "下发", send[2], send[1] }, new[] { Row(mine, send[0])["ReceiveState"], Row(mine, send[0])["ToID"], Row(mine, send[0])["ToName"] });
                     // The receiver's name, not the whole "receiver,notify" id list.
-                    Assert.Contains(send[1] + "·To 张三", Select(uc, send[0]).SubItems[0].Text);
+                    Assert.Contains(send[1] + "·To " + send[3], Select(uc, send[0]).SubItems[0].Text);
                 }
 
                 // No right to send in someone else's project.

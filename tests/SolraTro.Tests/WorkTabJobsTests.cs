@@ -117,6 +117,7 @@ namespace SolraTro.Tests
             using (DialogTestEnv.Host(uc))
             {
                 ListContentView lstType = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkType");
+                lstType.AllowDrop = false; // the click also starts a category drag, which waits for a held button under X11
                 TreeListNode typeNode = DialogTestEnv.NodeWithTag(lstType, type["GUID"]);
                 Assert.Equal("2", typeNode.SubItems[0].Text);
                 lstType.SelectedNode = typeNode;
@@ -126,6 +127,11 @@ namespace SolraTro.Tests
                 JsmPublicControl.TagListView tags = DialogTestEnv.Field<JsmPublicControl.TagListView>(uc, "tagListWorkTag");
                 DialogTestEnv.Call(uc, "tagListWorkTag_TagButtonClick", tags.Tags.TagButtons.Single(t => t.Text == "紧急"), EventArgs.Empty);
                 Assert.Equal(new[] { "1. 回访" }, Titles(uc));
+
+                // A second tag of the same name is refused.
+                Assert.True(DialogTestEnv.Answer<FrmAddTag>(f => { f.Title = "紧急"; f.DialogResult = DialogResult.OK; },
+                    () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty)));
+                Assert.Single(db.GetDataInfo("UserWorkTag", "TagName", "紧急"));
             }
         }
 
@@ -138,6 +144,7 @@ namespace SolraTro.Tests
             using (DialogTestEnv.Host(uc))
             {
                 ListContentView lstType = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkType");
+                lstType.AllowDrop = false;
                 lstType.SelectedNode = DialogTestEnv.NodeWithTag(lstType, type["GUID"]);
                 DialogTestEnv.Call(uc, "lstViewWorkType_NodeMouseClick", lstType, lstType.SelectedNode);
                 JsmPublicControl.JsmTextBox txtSearch = DialogTestEnv.Field<JsmPublicControl.JsmTextBox>(uc, "txtSearch");
@@ -210,11 +217,12 @@ namespace SolraTro.Tests
         }
 
         [Fact]
-        public void CategoriseByMenuAndByDragAfterACategoryMove()
+        public void CategoriseAndTagByMenuAndCategoriseByDragAfterACategoryMove()
         {
             SqliteDBService db = DialogTestEnv.NewUserDB();
             Dictionary<string, string> parent = CaldebexWorkService.AddType(db, CaldebexWorkService.WorkTypeTable, "u1", "客户", "");
             Dictionary<string, string> child = CaldebexWorkService.AddType(db, CaldebexWorkService.WorkTypeTable, "u1", "报价", "");
+            Dictionary<string, string> tag = CaldebexWorkService.AddTag(db, CaldebexWorkService.WorkTagTable, "u1", "紧急");
             Dictionary<string, string> a = CaldebexWorkService.AddWorkData(db, "u1", "写周报", "", "");
             Dictionary<string, string> b = CaldebexWorkService.AddWorkData(db, "u1", "订机票", "", "");
             UcCaldebexWork uc = new UcCaldebexWork();
@@ -228,6 +236,14 @@ namespace SolraTro.Tests
                     f.Close();
                 }, () => DialogTestEnv.Call(uc, "设置分类ToolStripMenuItem_Click", null, EventArgs.Empty)));
                 Assert.Equal(2, db.GetDataInfo("UserWorkTypeContrast", "UserWorkTypeID", parent["GUID"]).Count);
+                Assert.True(DialogTestEnv.Answer<FrmEditTag>(f =>
+                {
+                    JsmPublicControl.TagListView tags = DialogTestEnv.Field<JsmPublicControl.TagListView>(f, "tagListWorkTag");
+                    DialogTestEnv.Call(f, "tagListWorkTag_TagButtonClick", tags.Tags.TagButtons.Single(t => t.Text == "紧急"), EventArgs.Empty);
+                    f.Close();
+                }, () => DialogTestEnv.Call(uc, "设置标签ToolStripMenuItem_Click", null, EventArgs.Empty)));
+                Assert.Equal(2, db.GetDataInfo("UserWorkTagContrast", "UserWorkTagID", tag["GUID"]).Count);
+                Assert.Equal("2", DialogTestEnv.Field<JsmPublicControl.TagListView>(uc, "tagListWorkTag").Tags.TagButtons.Single(t => t.Text == "紧急").Num);
 
                 // Drag the category 报价 onto 客户, then the item in row 0 onto 报价.
                 ListContentView lstType = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkType");
@@ -297,9 +313,15 @@ namespace SolraTro.Tests
                 DialogTestEnv.Call(uc, "下移事务ToolStripMenuItem1_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "1. 三", "2. 一", "3. 二" }, Titles(uc));
 
+                // Drag 二 (row 2) onto 三 (row 0).
+                ListContentView list = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkList");
+                list.DropNode = list.Nodes[0];
+                DialogTestEnv.Call(uc, "lstViewWorkList_DragDrop", list, Drag(new DataObject(DataFormats.Text, "2")));
+                Assert.Equal(new[] { "1. 二", "2. 三", "3. 一" }, Titles(uc));
+
                 ShowMenu(uc, "收集箱");
                 ShowMenu(uc, "今天");
-                Assert.Equal(new[] { "1. 三", "2. 一", "3. 二" }, Titles(uc));
+                Assert.Equal(new[] { "1. 二", "2. 三", "3. 一" }, Titles(uc));
             }
         }
 
@@ -348,6 +370,9 @@ namespace SolraTro.Tests
                 ListContentView list = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkList");
                 Assert.StartsWith("下达·To 张三", list.Nodes[0].SubItems[0].Text);
                 Assert.StartsWith("下达·To 张三", list.Nodes[1].SubItems[0].Text);
+                SolraTro.Phone.UcWorkList phoneList = new SolraTro.Phone.UcWorkList(db, new CaldebexWorkData("u1"));
+                phoneList.LoadDataWithType(CaldebexWorkData.UI_Type_Thing_Assign, "外派", CaldebexWorkData.UI_Type_Thing_Assign);
+                Assert.All(Rows(phoneList.lstViewWorkList), n => Assert.StartsWith("下达·To 张三", n.SubItems[0].Text));
 
                 UcWorkEdit edit = DialogTestEnv.Field<UcWorkEdit>(uc, "ucWorkEdit");
                 foreach (string title in new[] { "写周报", "订机票" })

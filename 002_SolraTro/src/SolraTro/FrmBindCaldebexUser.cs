@@ -110,7 +110,7 @@ namespace SolraTro
                 SyncManage.deviceID = DeviceInfoService.getMachineMac();
                 SyncManage.userName = userName;
 
-                if (startUserID == "" && CheckValid())
+                if (CheckValid())
                 {                   
                     f.labelText.Text = "加载数据中... ...";
                     Application.DoEvents();
@@ -182,6 +182,7 @@ namespace SolraTro
                      if (results.First["name"] != null)
                      {
                          userName = results.First["name"].ToString();
+                         SyncManage.userName = userName;
                      }
 
                      if (results.First["phone"] != null)

@@ -1411,6 +1411,7 @@ namespace SolraTro
 			this.btnSync.TabIndex = 0;
 			this.btnSync.Text = "jsm button";
 			this.btnSync.Tip = "";
+			this.btnSync.Click += new System.EventHandler(this.同步ToolStripMenuItem_Click);
 			// 
 			// btnUserInfo
 			// 

@@ -426,7 +426,9 @@ namespace SolraTro
 				}
 				if(toID != "")
 				{
-					string toIDName = SyncManage.dcPerson.ContainsKey(toID)? SyncManage.dcPerson[toID]:"（）";
+					// ToID holds the receiver first and the notified users after it, comma-joined.
+					string receiverID = toID.Split(',')[0];
+					string toIDName = SyncManage.dcPerson.ContainsKey(receiverID)? SyncManage.dcPerson[receiverID]:"（）";
 				
 					text2 = text2 + dcData["ToName"] + "·To " + toIDName;
 					if(dcData.ContainsKey("ToTime") && dcData["ToTime"] != "" )
@@ -1046,6 +1048,7 @@ namespace SolraTro
 			if(dataFormat)
 			{
 				e.Effect = DragDropEffects.Move;
+				dragTypeNode = null;
 			}
 			else
 			{
@@ -1566,6 +1569,17 @@ namespace SolraTro
 			frmSelect.Important = oldValue;
 			if(frmSelect.ShowDialog() == DialogResult.OK)
 			{
+				// As with the start time, the other selected rows are written here and the focused
+				// row through ucWorkEdit.
+				foreach(TreeListNode lnode in lstViewWorkList.SelectedNodes)
+				{
+					if(lnode == node || lnode.Info == null) continue;
+					Dictionary<string,string> lworkData = lnode.Info as Dictionary<string,string>;
+					lworkData["Important"] = frmSelect.Important;
+					CaldebexWorkService.SetWorkImportant(sqliteDBService,lworkData["GUID"],lworkData["Important"]);
+					lnode.SubItems[1].ImageIndex = 6 + Convert.ToInt32(lworkData["Important"]);
+				}
+				lstViewWorkList.Invalidate();
 				if(frmSelect.Important != oldValue)
 				{
 					ucWorkEdit.SetImportant(frmSelect.Important);

@@ -219,7 +219,9 @@ namespace SolraTro.Phone
 				}
 				if(toID != "")
 				{
-					string toPerson = SyncManage.dcPerson.ContainsKey(toID) ? SyncManage.dcPerson[toID] : "（）";
+					// ToID holds the receiver first and the notified users after it, comma-joined.
+					string receiverID = toID.Split(',')[0];
+					string toPerson = SyncManage.dcPerson.ContainsKey(receiverID) ? SyncManage.dcPerson[receiverID] : "（）";
 					subText = subText + info["ToName"] + "·To " + toPerson;
 					if(info.ContainsKey("ToTime") && info["ToTime"] != "")
 					{
