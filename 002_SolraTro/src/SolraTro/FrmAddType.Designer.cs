@@ -118,6 +118,6 @@ namespace SolraTro
         public JsmPublicControl.JsmButton btnNew;
         private System.Windows.Forms.TextBox txtName;
         private JsmPublicControl.JsmButton btnClose;
-        private System.Windows.Forms.Label label1;
+        protected System.Windows.Forms.Label label1;
     }
 }
