@@ -1,10 +1,8 @@
 // Replacement of the outside cloud client APICloudManage.APICloudHelper (the cloud store cannot be had).
 // Each cloud class (deviceInfo, AppVerInfo, userinfo, loginValidInfo, ...) is kept as a JSON array of records
-// in <folder>\<class>.json on this machine; <folder> is the appSettings key "APICloudDataPath" of the program's
-// .config (a relative path is taken from the program's folder; default "APICloudData").
+// in APICloudData\<class>.json beside the program on this machine.
 // Filters are answered for real: "where" with field equality, "and" lists and "inq" lists, and "fields".
 using System;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -18,9 +16,7 @@ namespace APICloudManage
 
         public APICloudHelper()
         {
-            string setting = ConfigurationManager.AppSettings["APICloudDataPath"];
-            if (String.IsNullOrEmpty(setting)) setting = "APICloudData";
-            dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, setting);
+            dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "APICloudData");
         }
 
         /// <summary>
