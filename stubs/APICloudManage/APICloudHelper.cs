@@ -143,10 +143,7 @@ namespace APICloudManage
         void WriteClass(string className, JArray records)
         {
             Directory.CreateDirectory(dataPath);
-            string tmpPath = ClassPath(className) + ".tmp";
-            File.WriteAllText(tmpPath, records.ToString());
-            if (File.Exists(ClassPath(className))) File.Delete(ClassPath(className));
-            File.Move(tmpPath, ClassPath(className));
+            File.WriteAllText(ClassPath(className), records.ToString());
         }
     }
 }

@@ -154,7 +154,7 @@ namespace SolraTro.Tests
                 foreach (string name in new[] { "待读", "待读" })
                 {
                     DialogTestEnv.Answer<FrmAddTag>(f => { f.Title = name; f.DialogResult = DialogResult.OK; },
-                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty));
+                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty), 1);
                 }
                 Assert.Single(db.GetDataInfo("UserArticleTag", "TagName", "待读"));
                 DialogTestEnv.Answer<Form>(f => f.DialogResult = DialogResult.Yes,

@@ -111,22 +111,5 @@ namespace SolraTro.Tests
             Assert.Equal(logCount, db.GetDataInfo("select * from LocalDB_Log").Count);
             db.CloseConn();
         }
-
-        [Fact]
-        public void CheckDBVersionCreatesTablesAndMissingColumns()
-        {
-            // A Windows-style path, as SyncManage builds it, lands in the folder under Mono.
-            Directory.CreateDirectory(dir);
-            SqliteDBService db = new SqliteDBService("Data Source=" + dir + "\\user.db;");
-            db.ExecuteNonQuery("create table UserWorkList(id integer primary key autoincrement, GUID text)", null);
-
-            new DBVerServive().CheckDBVersion(db);
-
-            Assert.True(File.Exists(Path.Combine(dir, "user.db")));
-            Assert.Equal(DBVerServive.DBSchema.Length, db.GetDataInfo("select name from sqlite_master where type = 'table' and name != 'sqlite_sequence'").Count);
-            CaldebexWorkService.AddWorkData(db, "me", "事务", today, "");
-            Assert.Equal(today, db.GetDataInfo("select * from UserWorkList").Single()["WorkDate"]);
-            db.CloseConn();
-        }
     }
 }

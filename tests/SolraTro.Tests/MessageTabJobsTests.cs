@@ -182,7 +182,7 @@ namespace SolraTro.Tests
                 foreach (string name in new[] { "重要", "重要" })
                 {
                     DialogTestEnv.Answer<FrmAddTag>(f => { f.Title = name; f.DialogResult = DialogResult.OK; },
-                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty));
+                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty), 1);
                 }
                 Assert.Single(db.GetDataInfo("UserMessageTag", "TagName", "重要"));
                 DialogTestEnv.Answer<Form>(f => f.DialogResult = DialogResult.Yes,

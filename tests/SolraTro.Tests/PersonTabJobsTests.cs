@@ -177,7 +177,7 @@ namespace SolraTro.Tests
                 foreach (string name in new[] { "同事", "同事" })
                 {
                     DialogTestEnv.Answer<FrmAddTag>(f => { f.Title = name; f.DialogResult = DialogResult.OK; },
-                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty));
+                        () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty), 1);
                 }
                 Assert.Single(db.GetDataInfo("UserPersonTag", "TagName", "同事"));
                 DialogTestEnv.Answer<Form>(f => f.DialogResult = DialogResult.Yes,

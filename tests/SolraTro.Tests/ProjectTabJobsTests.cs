@@ -189,7 +189,7 @@ namespace SolraTro.Tests
                     emptyRefused = f.DialogResult != DialogResult.OK;
                     DialogTestEnv.Find<TextBox>(f, "txtXMName").Text = "官网改版";
                     DialogTestEnv.Call(f, "btnSave_Click", null, EventArgs.Empty);
-                }, () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty)));
+                }, () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty), 1));
                 Assert.True(emptyRefused);
                 string parent = CaldebexProjectData.GetLocalProjectList().Find(g => !before.Contains(g));
                 projects.Add(parent);
@@ -208,7 +208,7 @@ namespace SolraTro.Tests
                 // No right to add a child project under someone else's project.
                 Select(uc, theirs);
                 Assert.False(DialogTestEnv.Answer<FrmAddChildProject>(f => f.Close(),
-                    () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty)));
+                    () => DialogTestEnv.Call(uc, "btnAddProject_Click", null, EventArgs.Empty), 1));
             }
         }
 
@@ -323,7 +323,7 @@ namespace SolraTro.Tests
                 // No right to send in someone else's project.
                 DialogTestEnv.Call(uc, "lstViewWorkList_NodeMouseClick", null, Select(uc, c["GUID"]));
                 Assert.False(DialogTestEnv.Answer<FrmRelaseProjectWork>(f => f.Close(),
-                    () => DialogTestEnv.Call(edit, "发送ToolStripMenuItem_Click", null, EventArgs.Empty)));
+                    () => DialogTestEnv.Call(edit, "发送ToolStripMenuItem_Click", null, EventArgs.Empty), 1));
                 Assert.Equal("", Row(theirs, c["GUID"])["ReceiveState"]);
             }
         }

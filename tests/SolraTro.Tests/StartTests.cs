@@ -124,13 +124,13 @@ namespace SolraTro.Tests
                 DialogTestEnv.Click(DialogTestEnv.Find<Button>(valid, "btnOK"));
                 refused = DialogTestEnv.Find<Label>(valid, "lblInfo").Text;
                 openedOnWrong = !valid.Visible || opened != null;
-                // The right password opens FrmMain (closed by Answer as any other dialog).
+                // The right password opens FrmMain (closed by Answer as the one box expected after FrmValid).
                 DialogTestEnv.Find<TextBox>(valid, "txtPwd").Text = "abc123";
                 DialogTestEnv.Click(DialogTestEnv.Find<Button>(valid, "btnOK"));
             }, () =>
             {
                 using (FrmBindCaldebexUser form = new FrmBindCaldebexUser(userID)) form.Show();
-            });
+            }, 1);
             seen.Dispose();
             if (opened != null) WaitForStartThread(opened);
             Assert.True(asked);

@@ -67,12 +67,14 @@ namespace SolraTro.Tests
 
         /// <summary>
         /// Runs the caller while a timer answers the modal dialogs it opens: the first dialog of
-        /// type T is handed to answer (which sets its fields and closes it), any other modal form
-        /// (message boxes) is closed with Yes. Returns whether a T was shown.
+        /// type T is handed to answer (which sets its fields and closes it); the next boxes that
+        /// the job is expected to ask (expectedBoxes, e.g. a confirmation) are closed with Yes.
+        /// Any other modal form fails the test. Returns whether a T was shown.
         /// </summary>
-        public static bool Answer<T>(System.Action<T> answer, System.Action caller) where T : Form
+        public static bool Answer<T>(System.Action<T> answer, System.Action caller, int expectedBoxes = 0) where T : Form
         {
             bool shown = false;
+            List<string> unexpected = new List<string>();
             HashSet<Form> handled = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -94,6 +96,7 @@ namespace SolraTro.Tests
                     }
                     else
                     {
+                        if (expectedBoxes-- <= 0) unexpected.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f));
                         f.DialogResult = DialogResult.Yes;
                     }
                 }
@@ -108,6 +111,7 @@ namespace SolraTro.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            Assert.True(unexpected.Count == 0, "unexpected box: " + string.Join("; ", unexpected));
             return shown;
         }
 
@@ -193,7 +197,7 @@ namespace SolraTro.Tests
                 {
                     DialogTestEnv.Find<TextBox>(f, "txtFileName").Text = file;
                     DialogTestEnv.Click(f.btnOK);
-                }, () => DialogTestEnv.Call(uc, "导入ToolStripMenuItem_Click", null, EventArgs.Empty)));
+                }, () => DialogTestEnv.Call(uc, "导入ToolStripMenuItem_Click", null, EventArgs.Empty), 1));
 
                 List<Dictionary<string, string>> rows = db.GetDataInfo("select * from UserWorkList order by id");
                 Assert.Equal(2, rows.Count);

@@ -130,7 +130,7 @@ namespace SolraTro.Tests
 
                 // A second tag of the same name is refused.
                 Assert.True(DialogTestEnv.Answer<FrmAddTag>(f => { f.Title = "紧急"; f.DialogResult = DialogResult.OK; },
-                    () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty)));
+                    () => DialogTestEnv.Call(uc, "tagListWorkTag_TagAddClick", null, EventArgs.Empty), 1));
                 Assert.Single(db.GetDataInfo("UserWorkTag", "TagName", "紧急"));
             }
         }

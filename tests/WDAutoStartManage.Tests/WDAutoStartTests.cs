@@ -39,12 +39,20 @@ namespace WDAutoStartManage.Tests
             AddInTree.Register("/Workspace/ShareDevelopLoaded", typeof(JsmVersionUpdateCommand));
         }
 
-        // Each start-up starts a 2 s one-shot timer; wait for it so that one test's run does not reach another.
+        // Each start-up starts a 2 s one-shot timer; wait for its run of the version command (up to a
+        // generous limit) so that one test's run does not reach another.
         static void StartAndWait(Action whileWaiting)
         {
+            int runs;
+            lock (JsmVersionUpdateCommand.Owners) runs = JsmVersionUpdateCommand.Owners.Count;
             new WDAutoStartCommand().Run();
             whileWaiting();
-            Thread.Sleep(3000);
+            DateTime limit = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < limit)
+            {
+                lock (JsmVersionUpdateCommand.Owners) if (JsmVersionUpdateCommand.Owners.Count > runs) return;
+                Thread.Sleep(50);
+            }
         }
 
         [Fact]

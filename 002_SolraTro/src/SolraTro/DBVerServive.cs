@@ -7,7 +7,7 @@ using SolraTro.Service;
 namespace SolraTro
 {
     /// <summary>
-    /// 数据库版本检查：建立数据库缺少的表和字段。
+    /// 数据库版本检查：建立数据库缺少的表。
     /// 用户数据库(JSMXDB\用户ID.db)和项目数据库(JsmsoftDB\xx\项目GUID.db)使用同一结构，
     /// 新建项目时复制的空项目库 jsmsoft_doc.db 也由此结构生成。
     /// </summary>
@@ -58,7 +58,7 @@ namespace SolraTro
         };
 
         /// <summary>
-        /// 检查数据库版本，建立缺少的表和字段；有修改时向服务器报告版本号。
+        /// 检查数据库版本，建立缺少的表；有修改时向服务器报告版本号。
         /// </summary>
         public void CheckDBVersion(SqliteDBService sqliteDBService)
         {
@@ -79,7 +79,7 @@ namespace SolraTro
         }
 
         /// <summary>
-        /// 建立数据库缺少的表和字段，返回是否修改了数据库
+        /// 建立数据库缺少的表，返回是否修改了数据库
         /// </summary>
         public static bool UpdateDBSchema(SqliteDBService sqliteDBService)
         {
@@ -91,23 +91,6 @@ namespace SolraTro
             foreach (string createSql in DBSchema)
             {
                 sqliteDBService.ExecuteNonQuery(createSql, null);
-
-                // A table that already existed may lack columns: each missing one is added.
-                string tableName = createSql.Substring(27, createSql.IndexOf("(") - 27);
-                List<string> lstColumn = new List<string>();
-                foreach (Dictionary<string, string> dcColumn in sqliteDBService.GetDataInfo("PRAGMA table_info(" + tableName + ")"))
-                {
-                    lstColumn.Add(dcColumn["name"]);
-                }
-                string columns = createSql.Substring(createSql.IndexOf("(") + 1).TrimEnd(')');
-                foreach (string columnDef in columns.Split(','))
-                {
-                    string columnName = columnDef.Trim().Split(' ')[0];
-                    if (!lstColumn.Contains(columnName))
-                    {
-                        sqliteDBService.ExecuteNonQuery("alter table " + tableName + " add column " + columnDef.Trim(), null);
-                    }
-                }
             }
             sqliteDBService.ExecuteNonQuery("PRAGMA user_version = " + DBVersion, null);
             return true;

@@ -22,8 +22,6 @@ namespace JsmPublicControl
 		public event EventHandler DroppedDown;
 		public event EventHandler ClosedUp;
 
-		public bool IsDropped { get { return Visible; } }
-
 		/// <summary>The control shown in the window; the window follows its size.</summary>
 		public Control Content
 		{

@@ -179,11 +179,6 @@ namespace JsmTreeList.ExtendedTreeList.Core
 			return List.IndexOf(node);
 		}
 
-		protected override void OnValidate(object value)
-		{
-			if (!(value is TreeListNode)) throw new ArgumentException("TreeListNode expected", "value");
-		}
-
 		protected override void OnInsert(int index, object value)
 		{
 			TreeListNode node = (TreeListNode)value;
