@@ -50,6 +50,7 @@ namespace DifferenceEngine
                 {
                     _lines.Add(new TextLine(line));
                 }
+                href.Utils.EncodingTools.detectedEncoding = reader.CurrentEncoding;
             }
         }
 
@@ -90,15 +91,15 @@ namespace DifferenceEngine
         }
 
         /// <summary>
-        /// A byte order mark wins (the reader looks for it); else UTF-8 when the bytes are valid
-        /// UTF-8, else the system's ANSI code page.
+        /// A byte order mark wins (the reader looks for it); else UTF-8 without a mark when the
+        /// bytes are valid UTF-8, else the system's ANSI code page.
         /// </summary>
         private static Encoding DetectEncoding(byte[] bytes)
         {
             try
             {
                 new UTF8Encoding(false, true).GetString(bytes);
-                return Encoding.UTF8;
+                return new UTF8Encoding(false);
             }
             catch (DecoderFallbackException)
             {

@@ -8,11 +8,9 @@ namespace href.Utils
     public static class EncodingTools
     {
         /// <summary>
-        /// The encoding taken for text with nothing else to tell it: the system's ANSI code page.
+        /// The encoding detected of the text last read (DifferenceEngine's DiffList_TextFile sets it);
+        /// the system's ANSI code page until a text is read.
         /// </summary>
-        public static Encoding detectedEncoding
-        {
-            get { return Encoding.Default; }
-        }
+        public static Encoding detectedEncoding = Encoding.Default;
     }
 }

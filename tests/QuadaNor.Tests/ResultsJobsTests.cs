@@ -310,6 +310,18 @@ namespace QuadaNor.Tests
         }
 
         [Fact]
+        public void SaveButton_WithAutoRecognise_WritesTheFileInTheEncodingItWasReadIn()
+        {
+            Results r = Open(Left, Right);
+            byte[] read = File.ReadAllBytes(leftFile);
+            SomeElseSet.getInstance().IsAutoRecognize = true;   // 自动识别
+            try { F<ToolStripButton>(r, "保存文件1toolStripButton1").PerformClick(); }
+            finally { SomeElseSet.getInstance().IsAutoRecognize = false; }
+            Assert.Equal(read, File.ReadAllBytes(leftFile));
+            Close(r);
+        }
+
+        [Fact]
         public void Reload_ReadsTheFilesAgain()
         {
             Results r = Open(Left, Right);
