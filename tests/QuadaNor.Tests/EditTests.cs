@@ -42,6 +42,24 @@ namespace QuadaNor.Tests
         }
 
         [Fact]
+        public void EditInPlace_AndItsUndo_MarkTheSideChanged()
+        {
+            Results r = DiffTests.Compare(Lines, Lines);
+            TreeListView right = DiffTests.Field<TreeListView>(r, "TreeRight");
+            TextBox editor = DiffTests.Field<TextBox>(r, "txtNode");
+
+            Call(r, "TreeRight_NodeMouseClick", right, right.Nodes[1]);
+            editor.Text = " BETA";
+            Call(r, "TreeRight_NodeMouseClick", right, right.Nodes[2]);
+            Assert.True(DiffTests.Field<bool>(r, "bChangeRight"));
+            DiffTests.Field<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
+            DiffTests.Field<ToolStripSplitButton>(r, "UndoToolButton").PerformButtonClick();
+            Assert.True(DiffTests.Field<bool>(r, "bChangeRight"));
+            Assert.False(DiffTests.Field<bool>(r, "bChangeLeft"));
+            DiffTests.Dialogs(r, r.Close);
+        }
+
+        [Fact]
         public void LineTypedIntoTheRightPane_ComesBackOnRedo()
         {
             Results r = DiffTests.Compare(Lines, Lines);

@@ -853,6 +853,7 @@ namespace QuadaNor
                     undoredoall.AddPra("EDIT", TreeLeft, ln, lnode.SubItems[0].Text,
                         node.SubItems[0].Text, lnode.BackColor, lnode.ForeColor, "替换" + node.SubItems[0].Text);
                     EnableUndoRedo();
+                    bChangeLeft = true;
 
                     lnode.SubItems[0].Text = node.SubItems[0].Text;
                     // Clearing the per-character colour data drops the old difference
@@ -907,6 +908,7 @@ namespace QuadaNor
                     undoredoall.AddPra("EDIT", TreeRight, ln, lnode.SubItems[0].Text,
                         node.SubItems[0].Text, lnode.BackColor, lnode.ForeColor, "替换" + node.SubItems[0].Text);
                     EnableUndoRedo();
+                    bChangeRight = true;
                     lnode.SubItems[0].Text = node.SubItems[0].Text;
                     lnode.SubItems[0].ColorIndex = null;
                     lnode.SubItems[0].ColorValue = null;

@@ -585,6 +585,7 @@ namespace QuadaNor
                 otherTree = TreeRight;
             else
                 otherTree = TreeLeft;
+            if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
 
             if (propertyName == "EDIT")
             {

@@ -226,6 +226,7 @@ namespace QuadaNor
                         tree.SelectedNode.SubItems[0].ColorValue = null;
                         tree.Invalidate();
                     }
+                    if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
                 }
             }
         }
@@ -293,6 +294,7 @@ namespace QuadaNor
                         tree.SelectedNode.SubItems[0].ColorValue = null;
                         tree.Invalidate();
                     } 
+                    if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
                 }
              }
             // The clipboard is set even when nothing was cut. In that case the text is the empty
@@ -376,6 +378,7 @@ namespace QuadaNor
                         txtNode.Visible = false;
                     }
                     TreeRight.SelectedNode.SubItems[0].Text = newText;
+                    bChangeRight = true;
                     TreeRight.SelectedNode.SubItems[0].ColorIndex = null;
                     TreeRight.SelectedNode.SubItems[0].ColorValue = null;
                     TreeRight.Invalidate();
@@ -392,6 +395,7 @@ namespace QuadaNor
                         txtNode.Visible = false;
                     }
                     TreeLeft.SelectedNode.SubItems[0].Text = newText;
+                    bChangeLeft = true;
                     TreeLeft.SelectedNode.SubItems[0].ColorIndex = null;
                     TreeLeft.SelectedNode.SubItems[0].ColorValue = null;
                     TreeLeft.Invalidate();
@@ -654,6 +658,7 @@ namespace QuadaNor
                 othertree = TreeRight;
             else
                 othertree = TreeLeft;
+            if (lv == TreeLeft) bChangeLeft = true; else bChangeRight = true;
 
             if (propertyName == "EDIT")
             {

@@ -772,6 +772,7 @@ namespace QuadaNor
                     tree.Nodes[line - 1].BackColor, tree.Nodes[line - 1].ForeColor,
                     SX == "EDIT" ? "编辑行" : "插入行" + txtNode.Text);
                 EnableUndoRedo();
+                if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
             }
         }
         /// <summary>
@@ -799,6 +800,7 @@ namespace QuadaNor
                     text_old, txtNode.Text,
                     exNode.BackColor, exNode.ForeColor, "编辑行" + txtNode.Text);
                 EnableUndoRedo();
+                if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
             }
         }
 
