@@ -76,6 +76,7 @@ namespace QuadaNor.Tests
             Assert.Equal(" beta", right.Nodes[1].SubItems[0].Text);
             DiffTests.Field<ToolStripSplitButton>(r, "RedoToolButton").PerformButtonClick();
             Assert.Equal(" typed", right.Nodes[1].SubItems[0].Text);
+            Assert.Equal(FileColorSet.getInstance().BackgroundColor_None2, DiffTests.Field<TreeListView>(r, "TreeLeft").Nodes[1].BackColor);
             DiffTests.Dialogs(r, r.Close);
         }
     }

@@ -740,10 +740,8 @@ namespace QuadaNor
                     TreeListNode newNode2 = new TreeListNode(p.lineNum + ":");//右树同步一个阴影节点
                     newNode2.SubItems.Add("");
                     newNode2.UseItemStyleForSubItems = true;
-                    // The placeholder copies the colours of the right node at index lineNum-1, so
-                    // lineNum is treated as 1-based here. Line 1 reads Nodes[0].
-                    newNode2.BackColor = TreeRight.Nodes[p.lineNum - 1].BackColor;
-                    newNode2.ForeColor = TreeRight.Nodes[p.lineNum - 1].ForeColor;
+                    newNode2.BackColor = FileColorSet.getInstance().BackgroundColor_None2;
+                    newNode2.ForeColor = FileColorSet.getInstance().FontColor_None2;
                     newNode2.ImageIndex = 1;
                     newNode2.SelectedImageIndex = newNode2.ImageIndex;
               
@@ -770,8 +768,8 @@ namespace QuadaNor
                     TreeListNode newnode2 = new TreeListNode(p.lineNum + ":");
                     newnode2.SubItems.Add("");
                     newnode2.UseItemStyleForSubItems = true;
-                    newnode2.BackColor = TreeLeft.Nodes[p.lineNum - 1].BackColor;
-                    newnode2.ForeColor = TreeLeft.Nodes[p.lineNum - 1].ForeColor;
+                    newnode2.BackColor = FileColorSet.getInstance().BackgroundColor_None2;
+                    newnode2.ForeColor = FileColorSet.getInstance().FontColor_None2;
                     newnode2.ImageIndex = 0;
                     newnode2.SelectedImageIndex = newnode2.ImageIndex;
                     InsertLine(TreeLeft, parent, lineNum, newnode2);
