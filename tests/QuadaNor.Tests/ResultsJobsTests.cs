@@ -366,14 +366,15 @@ namespace QuadaNor.Tests
             string[] code = { "class A", "{", "    public void Run(int a)", "    {", "        a++;", "    }", "}" };
             string[] code2 = code.Select(s => s.Replace("a++", "a--")).ToArray();
             Results r = Open(code, code2, ".cs");
-            R(r).SelectedNode = R(r).Nodes[4];
+            Call(L(r), "OnMouseDown", RowClick(4, 100));
+            Call(L(r), "OnMouseClick", RowClick(4, 100));   // the row editor opens on the left line and has the focus
 
             F<ToolStripButton>(r, "compareFucntiontoolStripButton2").PerformClick();
             Results second = Application.OpenForms.OfType<Results>().Single(f => f != r);
             Loaded(second);
             Assert.Equal(4, L(second).Nodes.Count);
-            Assert.Equal(new[] { "         a++;", "         a--;" },
-                new[] { L(second).Nodes[2].SubItems[0].Text, R(second).Nodes[2].SubItems[0].Text }.OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Equal("         a++;", L(second).Nodes[2].SubItems[0].Text);
+            Assert.Equal("         a--;", R(second).Nodes[2].SubItems[0].Text);
             Close(second);
             Close(r);
         }
