@@ -287,14 +287,20 @@ namespace QuadaNor.Tests
         {
             Results r = Open(new[] { "a", "b", "c", "x" }, new[] { "a", "x", "b", "c" });
             int before = L(r).Nodes.Count;
-            R(r).SelectedNode = R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
-            int rightLine = R(r).SelectedNode.Index + 1;
+            int rightLine = R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index + 1;
             TreeListNode leftX = L(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
-            L(r).BCompareSort = true;   // 排列 clicked while the right pane has the focus
+            Call(R(r), "OnMouseDown", RowClick(rightLine - 1, 100));
+            Call(R(r), "OnMouseClick", RowClick(rightLine - 1, 100));   // the row editor opens on the right x
+            F<ToolStripButton>(r, "compareSorttoolStripButton2").PerformClick();
 
-            Call(r, "TreeLeft_MouseDown", L(r), RowClick(leftX.Index, 100));
+            Call(L(r), "OnMouseDown", RowClick(leftX.Index, 100));
+            Call(L(r), "OnMouseClick", RowClick(leftX.Index, 100));
             Assert.Equal(before + Math.Abs(leftX.Index + 1 - rightLine), L(r).Nodes.Count);
             Assert.Equal(leftX.Index, R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index);
+            F<ToolStripButton>(r, "保存文件1toolStripButton1").PerformClick();
+            F<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
+            Assert.Equal(new[] { "a", "b", "c", "x" }, File.ReadAllLines(leftFile));
+            Assert.Equal(new[] { "a", "x", "b", "c" }, File.ReadAllLines(rightFile));
             Close(r);
         }
 

@@ -132,6 +132,12 @@ namespace QuadaNor
             int blankCount = line - otherLine;
             if (blankCount < 1 || !ShowAll.Checked)
                 return;
+            // 编辑框中未保存的内容先存入它的行，插入空行后行号会变（同回车插入行）
+            if (txtNode.Visible)
+            {
+                txtNode.Visible = false;
+                SaveNodeEdit(txtNode.AccessibleDescription == "New");
+            }
             FileColorSet fcs = FileColorSet.getInstance();
             List<TreeListNode> blanks = new List<TreeListNode>();
             List<TreeListNode> blanks2 = new List<TreeListNode>();
@@ -190,6 +196,9 @@ namespace QuadaNor
 
         private void SetNodeColor(TreeListNode node, Color backColor, Color foreColor)
         {
+            // 占位的空白行保持空白行的颜色，保存时不写
+            if (node.BackColor == FileColorSet.getInstance().BackgroundColor_None2)
+                return;
             node.BackColor = backColor;
             node.ForeColor = foreColor;
             node.SubItems[0].ColorIndex = null;
