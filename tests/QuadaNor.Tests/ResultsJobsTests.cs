@@ -287,14 +287,20 @@ namespace QuadaNor.Tests
         {
             Results r = Open(new[] { "a", "b", "c", "x" }, new[] { "a", "x", "b", "c" });
             int before = L(r).Nodes.Count;
-            R(r).SelectedNode = R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
-            int rightLine = R(r).SelectedNode.Index + 1;
+            int rightLine = R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index + 1;
             TreeListNode leftX = L(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x");
-            L(r).BCompareSort = true;   // 排列 clicked while the right pane has the focus
+            Call(R(r), "OnMouseDown", RowClick(rightLine - 1, 100));
+            Call(R(r), "OnMouseClick", RowClick(rightLine - 1, 100));   // the row editor opens on the right x
+            F<ToolStripButton>(r, "compareSorttoolStripButton2").PerformClick();
 
-            Call(r, "TreeLeft_MouseDown", L(r), RowClick(leftX.Index, 100));
+            Call(L(r), "OnMouseDown", RowClick(leftX.Index, 100));
+            Call(L(r), "OnMouseClick", RowClick(leftX.Index, 100));
             Assert.Equal(before + Math.Abs(leftX.Index + 1 - rightLine), L(r).Nodes.Count);
             Assert.Equal(leftX.Index, R(r).Nodes.Cast<TreeListNode>().First(n => n.SubItems[0].Text == " x").Index);
+            F<ToolStripButton>(r, "保存文件1toolStripButton1").PerformClick();
+            F<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
+            Assert.Equal(new[] { "a", "b", "c", "x" }, File.ReadAllLines(leftFile));
+            Assert.Equal(new[] { "a", "x", "b", "c" }, File.ReadAllLines(rightFile));
             Close(r);
         }
 
@@ -306,6 +312,18 @@ namespace QuadaNor.Tests
             Call(r, "TreeLeft_MouseClick", L(r), RowClick(1, 30));
             F<ToolStripButton>(r, "保存文件2toolStripButton1").PerformClick();
             Assert.Equal(new[] { "alpha", "the quick brown fox jumps", "gamma", "added line", "delta" }, File.ReadAllLines(rightFile));
+            Close(r);
+        }
+
+        [Fact]
+        public void SaveButton_WithAutoRecognise_WritesTheFileInTheEncodingItWasReadIn()
+        {
+            Results r = Open(Left, Right);
+            byte[] read = File.ReadAllBytes(leftFile);
+            SomeElseSet.getInstance().IsAutoRecognize = true;   // 自动识别
+            try { F<ToolStripButton>(r, "保存文件1toolStripButton1").PerformClick(); }
+            finally { SomeElseSet.getInstance().IsAutoRecognize = false; }
+            Assert.Equal(read, File.ReadAllBytes(leftFile));
             Close(r);
         }
 
@@ -354,14 +372,15 @@ namespace QuadaNor.Tests
             string[] code = { "class A", "{", "    public void Run(int a)", "    {", "        a++;", "    }", "}" };
             string[] code2 = code.Select(s => s.Replace("a++", "a--")).ToArray();
             Results r = Open(code, code2, ".cs");
-            R(r).SelectedNode = R(r).Nodes[4];
+            Call(L(r), "OnMouseDown", RowClick(4, 100));
+            Call(L(r), "OnMouseClick", RowClick(4, 100));   // the row editor opens on the left line and has the focus
 
             F<ToolStripButton>(r, "compareFucntiontoolStripButton2").PerformClick();
             Results second = Application.OpenForms.OfType<Results>().Single(f => f != r);
             Loaded(second);
             Assert.Equal(4, L(second).Nodes.Count);
-            Assert.Equal(new[] { "         a++;", "         a--;" },
-                new[] { L(second).Nodes[2].SubItems[0].Text, R(second).Nodes[2].SubItems[0].Text }.OrderBy(t => t, StringComparer.Ordinal));
+            Assert.Equal("         a++;", L(second).Nodes[2].SubItems[0].Text);
+            Assert.Equal("         a--;", R(second).Nodes[2].SubItems[0].Text);
             Close(second);
             Close(r);
         }

@@ -226,6 +226,7 @@ namespace QuadaNor
                         tree.SelectedNode.SubItems[0].ColorValue = null;
                         tree.Invalidate();
                     }
+                    if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
                 }
             }
         }
@@ -293,6 +294,7 @@ namespace QuadaNor
                         tree.SelectedNode.SubItems[0].ColorValue = null;
                         tree.Invalidate();
                     } 
+                    if (tree == TreeLeft) bChangeLeft = true; else bChangeRight = true;
                 }
              }
             // The clipboard is set even when nothing was cut. In that case the text is the empty
@@ -376,6 +378,7 @@ namespace QuadaNor
                         txtNode.Visible = false;
                     }
                     TreeRight.SelectedNode.SubItems[0].Text = newText;
+                    bChangeRight = true;
                     TreeRight.SelectedNode.SubItems[0].ColorIndex = null;
                     TreeRight.SelectedNode.SubItems[0].ColorValue = null;
                     TreeRight.Invalidate();
@@ -392,6 +395,7 @@ namespace QuadaNor
                         txtNode.Visible = false;
                     }
                     TreeLeft.SelectedNode.SubItems[0].Text = newText;
+                    bChangeLeft = true;
                     TreeLeft.SelectedNode.SubItems[0].ColorIndex = null;
                     TreeLeft.SelectedNode.SubItems[0].ColorValue = null;
                     TreeLeft.Invalidate();
@@ -654,6 +658,7 @@ namespace QuadaNor
                 othertree = TreeRight;
             else
                 othertree = TreeLeft;
+            if (lv == TreeLeft) bChangeLeft = true; else bChangeRight = true;
 
             if (propertyName == "EDIT")
             {
@@ -735,10 +740,8 @@ namespace QuadaNor
                     TreeListNode newNode2 = new TreeListNode(p.lineNum + ":");//右树同步一个阴影节点
                     newNode2.SubItems.Add("");
                     newNode2.UseItemStyleForSubItems = true;
-                    // The placeholder copies the colours of the right node at index lineNum-1, so
-                    // lineNum is treated as 1-based here. Line 1 reads Nodes[0].
-                    newNode2.BackColor = TreeRight.Nodes[p.lineNum - 1].BackColor;
-                    newNode2.ForeColor = TreeRight.Nodes[p.lineNum - 1].ForeColor;
+                    newNode2.BackColor = FileColorSet.getInstance().BackgroundColor_None2;
+                    newNode2.ForeColor = FileColorSet.getInstance().FontColor_None2;
                     newNode2.ImageIndex = 1;
                     newNode2.SelectedImageIndex = newNode2.ImageIndex;
               
@@ -765,8 +768,8 @@ namespace QuadaNor
                     TreeListNode newnode2 = new TreeListNode(p.lineNum + ":");
                     newnode2.SubItems.Add("");
                     newnode2.UseItemStyleForSubItems = true;
-                    newnode2.BackColor = TreeLeft.Nodes[p.lineNum - 1].BackColor;
-                    newnode2.ForeColor = TreeLeft.Nodes[p.lineNum - 1].ForeColor;
+                    newnode2.BackColor = FileColorSet.getInstance().BackgroundColor_None2;
+                    newnode2.ForeColor = FileColorSet.getInstance().FontColor_None2;
                     newnode2.ImageIndex = 0;
                     newnode2.SelectedImageIndex = newnode2.ImageIndex;
                     InsertLine(TreeLeft, parent, lineNum, newnode2);
