@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -104,6 +106,27 @@ namespace SolraTro.Tests
             finally
             {
                 WaitForStartThread(main);
+            }
+        }
+
+        [Fact]
+        public void EachTabShowsTheAccountsAvatar()
+        {
+            DialogTestEnv.NewUserDB();
+            SyncManage.userID = userID;
+            string avatar = Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", userID, "headImg.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(avatar));
+            using (Bitmap image = new Bitmap(30, 20)) image.Save(avatar, ImageFormat.Jpeg);
+            try
+            {
+                foreach (UserControl tab in new UserControl[] { new UcCaldebexWork(), new UcCaldebexProject(), new UcCaldebexPerson(), new UcCaldebexMessage(), new UcCaldebexArticle() })
+                {
+                    using (DialogTestEnv.Host(tab)) Assert.Equal(new Size(30, 20), DialogTestEnv.Field<JsmPublicControl.JsmButton>(tab, "btnUserInfo").Image.Size);
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(avatar), true);
             }
         }
 

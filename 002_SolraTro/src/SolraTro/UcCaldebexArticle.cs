@@ -106,7 +106,7 @@ namespace SolraTro
 				this.lblName.Text = SyncManage.userName;
 				// The head image is read from a per-user folder under the startup path. Without
 				// the file, the designer image stays.
-				string userHeadImg = Application.StartupPath+"\\CALDEBEXFile\\UserPicture\\"+SyncManage.userID+"\\headImg.jpg";
+				string userHeadImg = System.IO.Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", SyncManage.userID, "headImg.jpg");
 				if(System.IO.File.Exists(userHeadImg)){
 					this.btnUserInfo.Image = Image.FromFile(userHeadImg);
 				}

@@ -122,7 +122,7 @@ namespace SolraTro
 		
 		void LoadUserInfo(){
 			lblName.Text = SyncManage.userName;
-			string userImagePath = Application.StartupPath + "\\CALDEBEXFile\\UserPicture\\" + SyncManage.userID + "\\headImg.jpg";
+			string userImagePath = Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", SyncManage.userID, "headImg.jpg");
 			if(File.Exists(userImagePath)){
 				// Image.FromFile keeps the file open while the image lives, so the picture file
 				// stays locked as long as the button shows it.

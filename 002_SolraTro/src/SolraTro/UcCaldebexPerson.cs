@@ -191,7 +191,7 @@ namespace SolraTro
         {
             this.lblName.Text = SyncManage.userName;
             // Image.FromFile keeps the avatar file open for as long as the image is in use.
-            string path = Application.StartupPath + "\\CALDEBEXFile\\UserPicture\\" + SyncManage.userID + "\\headImg.jpg";
+            string path = Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", SyncManage.userID, "headImg.jpg");
             if (File.Exists(path))
             {
                 this.btnUserInfo.Image = Image.FromFile(path);

@@ -116,7 +116,7 @@ namespace SolraTro
         {
             lblName.Text = SyncManage.userName;
             // The picture is optional. Without the file the designer image stays.
-            string headImgFile = Application.StartupPath + @"\CALDEBEXFile\UserPicture\" + SyncManage.userID + @"\headImg.jpg";
+            string headImgFile = Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", SyncManage.userID, "headImg.jpg");
             if (File.Exists(headImgFile))
             {
                 // Image.FromFile keeps the file open while the image is in use.

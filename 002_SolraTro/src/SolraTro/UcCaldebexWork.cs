@@ -171,7 +171,7 @@ namespace SolraTro
 		void LoadUserInfo()
 		{
 			lblName.Text = SyncManage.userName;
-			string headImagePath = Application.StartupPath + @"\CALDEBEXFile\UserPicture\" + SyncManage.userID + @"\headImg.jpg";
+			string headImagePath = System.IO.Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", SyncManage.userID, "headImg.jpg");
 			if(System.IO.File.Exists(headImagePath))
 			{
 				// Image.FromFile keeps the file locked for as long as the image is in use.
