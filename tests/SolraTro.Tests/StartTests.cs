@@ -14,7 +14,8 @@ namespace SolraTro.Tests
 {
     /// <summary>
     /// The program's start as Program.Main runs it: FrmBindCaldebexUser finds the bound account's database in
-    /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid).
+    /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid);
+    /// the end of the program after 退出.
     /// </summary>
     [Collection("SolraTro")]
     public class StartTests : IDisposable
@@ -128,6 +129,32 @@ namespace SolraTro.Tests
             {
                 Directory.Delete(Path.GetDirectoryName(avatar), true);
             }
+        }
+
+        /// <summary>
+        /// Program.Main as the program runs it, on a thread of its own, so that a program that never ends fails the test.
+        /// </summary>
+        Thread StartProgram()
+        {
+            Thread program = new Thread(() => typeof(FrmMain).Assembly.EntryPoint.Invoke(null, new object[] { new[] { userID } })) { IsBackground = true };
+            program.Start();
+            return program;
+        }
+
+        [Fact]
+        public void ExitFromTheUserMenuEndsTheProgram()
+        {
+            AddUserInfo("0");
+            Thread program = StartProgram();
+            FrmMain main = null;
+            for (int i = 0; i < 200 && (main = Application.OpenForms.OfType<FrmMain>().FirstOrDefault()) == null; i++) Thread.Sleep(50);
+            main.BeginInvoke((MethodInvoker)delegate
+            {
+                DialogTestEnv.Call(DialogTestEnv.Field<UcCaldebexWork>(main, "ucCaldebexWork"), "退出ToolStripMenuItem_Click", null, EventArgs.Empty);
+            });
+            bool ended = program.Join(20000);
+            WaitForStartThread(main);
+            Assert.True(ended);
         }
 
         [Fact]
