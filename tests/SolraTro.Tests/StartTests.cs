@@ -15,7 +15,7 @@ namespace SolraTro.Tests
     /// <summary>
     /// The program's start as Program.Main runs it: FrmBindCaldebexUser finds the bound account's database in
     /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid);
-    /// the end of the program after 退出.
+    /// the end of the program after 退出 and after an update.
     /// </summary>
     [Collection("SolraTro")]
     public class StartTests : IDisposable
@@ -155,6 +155,37 @@ namespace SolraTro.Tests
             bool ended = program.Join(20000);
             WaitForStartThread(main);
             Assert.True(ended);
+        }
+
+        [Fact]
+        public void UpdateStartsTheUpdaterAndEndsTheProgram()
+        {
+            AddUserInfo("0");
+            // The updater as the build puts it beside the program.
+            string tool = Path.Combine(Application.StartupPath, "UpdateTool");
+            Directory.CreateDirectory(tool);
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(FrmMain).Assembly.CodeBase).LocalPath), "UpdateTool", "UpdateVer.exe"), Path.Combine(tool, "UpdateVer.exe"));
+            APICloudManage.APICloudHelper cloud = new APICloudManage.APICloudHelper();
+            string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(served, "0.98");
+            cloud.CreateClassInfo("AppVerInfo", new JObject { ["CurrentVersion"] = "1", ["Version"] = "0.98", ["FileName"] = "update-test.txt", ["Url"] = new Uri(served).AbsoluteUri }.ToString());
+            string id = (string)JArray.Parse(cloud.QueryClassByFilter("AppVerInfo", "{\"where\":{\"and\":[{\"CurrentVersion\":\"1\"}]}}")).Last()["id"];
+            string updated = Path.Combine(Application.StartupPath, "update-test.txt");
+            try
+            {
+                bool ended = StartProgram().Join(20000);
+                for (int i = 0; i < 200 && !File.Exists(updated); i++) Thread.Sleep(50);
+                Assert.True(ended);
+                Assert.Equal("0.98", File.ReadAllText(updated));
+            }
+            finally
+            {
+                // Other runs of the program must not see a newer version.
+                cloud.EditClassByID("AppVerInfo", id, "{\"CurrentVersion\":\"0\"}");
+                Directory.Delete(tool, true);
+                File.Delete(updated);
+                File.Delete(served);
+            }
         }
 
         [Fact]

@@ -70,7 +70,7 @@ namespace SolraTro
 			{						
 		
 				System.Diagnostics.Process.Start(updateVerFilePath,downTmpFile);
-				Application.Exit();
+				BeginInvoke(new MethodInvoker(Application.Exit));
 			}else{
 				string startUpdateVerFilePath = System.IO.Path.Combine(Application.StartupPath , "UpdateVer.exe");
 				if (System.IO.File.Exists(startUpdateVerFilePath))
