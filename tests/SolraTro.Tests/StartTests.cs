@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -12,7 +14,8 @@ namespace SolraTro.Tests
 {
     /// <summary>
     /// The program's start as Program.Main runs it: FrmBindCaldebexUser finds the bound account's database in
-    /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid).
+    /// JSMXDB, shows the splash and opens FrmMain on the 事务 tab; the five tabs; the PC log-in check (FrmValid);
+    /// the end of the program after 退出 and after an update.
     /// </summary>
     [Collection("SolraTro")]
     public class StartTests : IDisposable
@@ -104,6 +107,84 @@ namespace SolraTro.Tests
             finally
             {
                 WaitForStartThread(main);
+            }
+        }
+
+        [Fact]
+        public void EachTabShowsTheAccountsAvatar()
+        {
+            DialogTestEnv.NewUserDB();
+            SyncManage.userID = userID;
+            string avatar = Path.Combine(Application.StartupPath, "CALDEBEXFile", "UserPicture", userID, "headImg.jpg");
+            Directory.CreateDirectory(Path.GetDirectoryName(avatar));
+            using (Bitmap image = new Bitmap(30, 20)) image.Save(avatar, ImageFormat.Jpeg);
+            try
+            {
+                foreach (UserControl tab in new UserControl[] { new UcCaldebexWork(), new UcCaldebexProject(), new UcCaldebexPerson(), new UcCaldebexMessage(), new UcCaldebexArticle() })
+                {
+                    using (DialogTestEnv.Host(tab)) Assert.Equal(new Size(30, 20), DialogTestEnv.Field<JsmPublicControl.JsmButton>(tab, "btnUserInfo").Image.Size);
+                }
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(avatar), true);
+            }
+        }
+
+        /// <summary>
+        /// Program.Main as the program runs it, on a thread of its own, so that a program that never ends fails the test.
+        /// </summary>
+        Thread StartProgram()
+        {
+            Thread program = new Thread(() => typeof(FrmMain).Assembly.EntryPoint.Invoke(null, new object[] { new[] { userID } })) { IsBackground = true };
+            program.Start();
+            return program;
+        }
+
+        [Fact]
+        public void ExitFromTheUserMenuEndsTheProgram()
+        {
+            AddUserInfo("0");
+            Thread program = StartProgram();
+            FrmMain main = null;
+            for (int i = 0; i < 200 && (main = Application.OpenForms.OfType<FrmMain>().FirstOrDefault()) == null; i++) Thread.Sleep(50);
+            main.BeginInvoke((MethodInvoker)delegate
+            {
+                DialogTestEnv.Call(DialogTestEnv.Field<UcCaldebexWork>(main, "ucCaldebexWork"), "退出ToolStripMenuItem_Click", null, EventArgs.Empty);
+            });
+            bool ended = program.Join(20000);
+            WaitForStartThread(main);
+            Assert.True(ended);
+        }
+
+        [Fact]
+        public void UpdateStartsTheUpdaterAndEndsTheProgram()
+        {
+            AddUserInfo("0");
+            // The updater as the build puts it beside the program.
+            string tool = Path.Combine(Application.StartupPath, "UpdateTool");
+            Directory.CreateDirectory(tool);
+            File.Copy(Path.Combine(Path.GetDirectoryName(new Uri(typeof(FrmMain).Assembly.CodeBase).LocalPath), "UpdateTool", "UpdateVer.exe"), Path.Combine(tool, "UpdateVer.exe"));
+            APICloudManage.APICloudHelper cloud = new APICloudManage.APICloudHelper();
+            string served = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            File.WriteAllText(served, "0.98");
+            cloud.CreateClassInfo("AppVerInfo", new JObject { ["CurrentVersion"] = "1", ["Version"] = "0.98", ["FileName"] = "update-test.txt", ["Url"] = new Uri(served).AbsoluteUri }.ToString());
+            string id = (string)JArray.Parse(cloud.QueryClassByFilter("AppVerInfo", "{\"where\":{\"and\":[{\"CurrentVersion\":\"1\"}]}}")).Last()["id"];
+            string updated = Path.Combine(Application.StartupPath, "update-test.txt");
+            try
+            {
+                bool ended = StartProgram().Join(20000);
+                for (int i = 0; i < 200 && !File.Exists(updated); i++) Thread.Sleep(50);
+                Assert.True(ended);
+                Assert.Equal("0.98", File.ReadAllText(updated));
+            }
+            finally
+            {
+                // Other runs of the program must not see a newer version.
+                cloud.EditClassByID("AppVerInfo", id, "{\"CurrentVersion\":\"0\"}");
+                Directory.Delete(tool, true);
+                File.Delete(updated);
+                File.Delete(served);
             }
         }
 
