@@ -231,8 +231,13 @@ namespace SolraTro.Tests
 
                 SqliteDBService other = new SqliteDBService("Data Source=" + Path.Combine(dir, "other.db") + ";");
                 new DBVerServive().CheckDBVersion(other);
-                Card(other, "u2", "张三", "", "0", "0");
-                other.AddDataInfo("UserMessageList", new Dictionary<string, string> { { "GUID", Guid.NewGuid().ToString() }, { "UserID", "u2" }, { "Title", "你好" }, { "Content", "" }, { "Type", "" }, { "CreatedAt", "2024-03-05 09:00:00" } });
+                // A contact the user's list does not know yet, with a new group and tag of each tab.
+                Card(other, "u3", "李四", "", "0", "0");
+                other.AddDataInfo("UserMessageList", new Dictionary<string, string> { { "GUID", Guid.NewGuid().ToString() }, { "UserID", "u3" }, { "Title", "你好" }, { "Content", "" }, { "Type", "" }, { "CreatedAt", "2024-03-05 09:00:00" } });
+                CaldebexWorkService.AddType(other, CaldebexWorkService.PersonTypeTable, "u1", "客户", "");
+                CaldebexWorkService.AddTag(other, CaldebexWorkService.PersonTagTable, "u1", "同事");
+                CaldebexWorkService.AddType(other, CaldebexWorkService.MessageTypeTable, "u1", "通知", "");
+                CaldebexWorkService.AddTag(other, CaldebexWorkService.MessageTagTable, "u1", "重要");
                 CaldebexWorkService.AddArticleData(other, "u1", "http://127.0.0.1/a.html", "周报", "2024-03-05");
                 SyncManage.deviceID = "PC-A";
                 SyncManage.CommitServer(other);
@@ -244,7 +249,13 @@ namespace SolraTro.Tests
                         () => DialogTestEnv.Click(DialogTestEnv.Field<Control>(uc, "btnSync"))));
                     Assert.Equal("1", Rows(DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkMenu"))[0].SubItems[0].Text);
                 }
-                Assert.Equal(new[] { "张三" }, Names(ucPerson));
+                Assert.Equal(new[] { "李四" }, Names(ucPerson));
+                foreach (Control uc in new Control[] { ucPerson, ucMessage })
+                {
+                    Assert.Equal(2, DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkType").Nodes.Count);
+                    Assert.Single(DialogTestEnv.Field<JsmPublicControl.TagListView>(uc, "tagListWorkTag").Tags.TagButtons);
+                }
+                Assert.Equal(new[] { "你好" }, DialogTestEnv.Field<Control>(ucMessage, "msgViewWorkLog").Controls.Cast<Control>().Where(c => !(c is ScrollBar)).Select(c => c.Text));
                 hosts.ForEach(h => h.Close());
             }
             finally

@@ -856,11 +856,14 @@ namespace SolraTro
 		
 		void 同步ToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			// Server changes are pulled before local ones are pushed, and the counts are refreshed
-			// only after both finish.
+			// Server changes are pulled before local ones are pushed; the counts, categories, tags
+			// and the current view are reloaded only after both finish.
 			SyncManage.UpdateFromServer(sqliteDBService);
 			SyncManage.CommitServer(sqliteDBService);
 			UpdateRelateNum();
+			LoadLstType();
+			LoadLstTag();
+			LoadDataWithType(currentUIType,currentUIName,currentUIValue);
 			MessageBox.Show("同步完成");
 		}
 		

@@ -918,6 +918,8 @@ namespace SolraTro
             SyncManage.UpdateFromServer(sqliteDBService);
             SyncManage.CommitServer(sqliteDBService);
             UpdateRelateNum();
+            LoadLstType();
+            LoadLstTag();
             LoadDataWithType(this.currentUIType, this.currentUIName, this.currentUIValue);
             MessageBox.Show("同步完成");
         }

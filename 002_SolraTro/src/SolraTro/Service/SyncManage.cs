@@ -559,6 +559,7 @@ namespace SolraTro.Service
                     break;
                 }
             }
+            if (updated) LoadContactPerson(sqliteDBService);
             return updated;
         }
         /// <summary>
