@@ -153,6 +153,26 @@ namespace SolraTro.Tests
         }
 
         [Fact]
+        public void AnEditOfTheWorkItemShowsInTheTimelineAndTheCounts()
+        {
+            SqliteDBService db = DialogTestEnv.NewUserDB();
+            CaldebexWorkService.AddWorkData(db, "u1", "写周报", "", "");
+            UcCaldebexMessage uc = new UcCaldebexMessage();
+            using (DialogTestEnv.Host(uc))
+            {
+                DialogTestEnv.Click(Bubbles(uc).Single());
+                UcWorkEdit edit = DialogTestEnv.Field<UcWorkEdit>(uc, "ucWorkEdit");
+                DialogTestEnv.Field<TextBox>(edit, "txtWorkListTitle").Text = "写月报";
+                DialogTestEnv.Call(edit, "txtWorkListTitle_KeyDown", null, new KeyEventArgs(Keys.Return));
+
+                Assert.Equal(new[] { "创建了事务", "修改了事务内容" }, Titles(uc));
+                Assert.Equal("2", DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkMenu").Nodes[0].SubItems[0].Text);
+                // The item stays in the editor.
+                Assert.Contains(edit, DialogTestEnv.Field<Panel>(uc, "panelWorkInfo").Controls.Cast<Control>());
+            }
+        }
+
+        [Fact]
         public void CategoriesAndTagsAreAddedRenamedMovedAndDeleted()
         {
             SqliteDBService db = DialogTestEnv.NewUserDB();

@@ -102,6 +102,7 @@ namespace SolraTro
 			caldebexDataService.LoadRelateNum(sqliteDBService);
 			
 			ucWorkEdit = new UcWorkEdit();
+			ucWorkEdit.workEdited = new UcWorkEdit.WorkEditDelegate(this.WorkEdit);
 			
 			// Called with null arguments to set the starting state: the category panel is shown
 			// and the tag panel is hidden.
@@ -421,6 +422,15 @@ namespace SolraTro
 			}
 		}
 		
+		
+		//事务修改后重新显示消息和数量；子任务正在编辑时不重载，删除后清空编辑器（同事务页）
+		void WorkEdit(string type,Dictionary<string,string> workData)
+		{
+			UpdateRelateNum();
+			if(type.EndsWith("ChildWork")) return;
+			LoadDataWithType(currentUIType,currentUIName,currentUIValue);
+			if(type != "Delete") LoadWorkInfo(workData);
+		}
 		
 		/// <summary>
 		/// uiType=UI_Type_Message_All UI_Type_Message_Type UI_Type_Message_Tag  UI_Type_Message_Date
