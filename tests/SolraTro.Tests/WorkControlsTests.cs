@@ -79,6 +79,22 @@ namespace SolraTro.Tests
         }
 
         [Fact]
+        public void AnItemShownAfterADeletedOneCanBeEdited()
+        {
+            Dictionary<string, string> deleted = CaldebexWorkService.AddWorkData(db, userID, "旧事", "", "");
+            CaldebexWorkService.DelWork(db, deleted["GUID"]);
+            var edit = new UcWorkEdit();
+            using (Show(edit))
+            {
+                edit.LoadWorkInfo(db.GetDataInfo("UserWorkList", "GUID", deleted["GUID"]).Single());
+                Panel panelWorkInfo = DialogTestEnv.Field<Panel>(edit, "panelWorkInfo");
+                Assert.False(panelWorkInfo.Enabled);
+                edit.LoadWorkInfo(CaldebexWorkService.AddWorkData(db, userID, "写周报", "", ""));
+                Assert.True(panelWorkInfo.Enabled);
+            }
+        }
+
+        [Fact]
         public void TagAddedThroughTheTagCloudIsStored()
         {
             var ucTag = new UcWorkTag(db, new CaldebexWorkData(userID));

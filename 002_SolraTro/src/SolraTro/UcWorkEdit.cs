@@ -184,6 +184,7 @@ namespace SolraTro
 	        	this.彻底删除ToolStripMenuItem.Visible = true;
 	        } else
 	        {
+	        	this.panelWorkInfo.Enabled = true;
 	        	this.toolStripSeparator01.Visible = true;
 	        	this.toolStripSeparator02.Visible = true;
 	        	this.附件ToolStripMenuItem.Visible = true;
