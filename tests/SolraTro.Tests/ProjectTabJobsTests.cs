@@ -124,6 +124,9 @@ namespace SolraTro.Tests
             UcCaldebexProject uc = new UcCaldebexProject();
             using (DialogTestEnv.Host(uc))
             {
+                // The week strip and the day field start on today, as on the 事务 tab.
+                Assert.Equal(DateTime.Today, DialogTestEnv.Field<JsmDateTimePicker.DatePickerView>(uc, "dtWeekWorkType").Value.Date);
+                Assert.Equal(DateTime.Today, DialogTestEnv.Field<JsmDatePicker>(uc, "dtDateType").Value.Date);
                 Assert.NotNull(Select(uc, mine));
                 Assert.NotNull(Select(uc, theirs));
                 Assert.Equal(mine, ((Dictionary<string, string>)Select(uc, kept["GUID"]).Parent.Tag)["GUID"]);

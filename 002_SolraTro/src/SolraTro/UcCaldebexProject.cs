@@ -69,6 +69,7 @@ namespace SolraTro
             txtSearch.TxtLineText.KeyDown += new KeyEventHandler(TxtLineText_KeyDown);
             txtSearch.TxtLineText.Enter += new EventHandler(TxtLineText_Enter);
             txtSearch.Leave += new EventHandler(TxtLineText_Leave);
+            dtDateType.Value = dtWeekWorkType.Value = DateTime.Now;
         }
 
         #region 数据显示
