@@ -111,6 +111,27 @@ namespace SolraTro.Tests
         }
 
         [Fact]
+        public void ThePhoneViewWindowHoldsTheForwardButtons()
+        {
+            Form frmPhone = OpenPhoneView();
+            try
+            {
+                TabControl tabPhone = FindIn<TabControl>(frmPhone);
+                foreach (TabPage page in tabPhone.TabPages)
+                {
+                    tabPhone.SelectedTab = page;
+                    Application.DoEvents();
+                    Control btnForward = DialogTestEnv.Field<Control>(page.Controls[0], "btnActionForward");
+                    Assert.True(frmPhone.ClientRectangle.Contains(frmPhone.RectangleToClient(btnForward.RectangleToScreen(btnForward.ClientRectangle))));
+                }
+            }
+            finally
+            {
+                frmPhone.Close();
+            }
+        }
+
+        [Fact]
         public void AWorkItemIsEditedFromThePhoneView()
         {
             Dictionary<string, string> work = CaldebexWorkService.AddWorkData(db, "u1", "写周报", "", "");

@@ -388,15 +388,19 @@ namespace SolraTro
 		{
 			Form frmPhone = new Form();
 			frmPhone.Text = "手机界面";
-			frmPhone.ClientSize = new Size(550, 640);
+			// 窗口按手机控件（字体缩放后）的大小，人员界面比事务界面大
+			Control phonePerson = new Phone.UcPhonePerson();
+			Size phoneSize = phonePerson.Size;
 			TabControl tabPhone = new TabControl();
 			tabPhone.Dock = DockStyle.Fill;
 			tabPhone.TabPages.Add("事务");
 			tabPhone.TabPages.Add("人员");
 			tabPhone.TabPages[0].Controls.Add(new Phone.UcPhoneThing() { Dock = DockStyle.Fill });
-			tabPhone.TabPages[1].Controls.Add(new Phone.UcPhonePerson() { Dock = DockStyle.Fill });
+			tabPhone.TabPages[1].Controls.Add(phonePerson);
+			phonePerson.Dock = DockStyle.Fill;
 			frmPhone.Controls.Add(tabPhone);
 			frmPhone.Show(this);
+			frmPhone.ClientSize += phoneSize - tabPhone.DisplayRectangle.Size;
 		}
 	}
 }
