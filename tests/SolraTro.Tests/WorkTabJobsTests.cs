@@ -353,6 +353,46 @@ namespace SolraTro.Tests
             }
         }
 
+        /// <summary>Right-clicks the row as a user does: the list selects it and the row menu opens.</summary>
+        static void RightClick(UcCaldebexWork uc, string title)
+        {
+            ListContentView list = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkList");
+            for (int y = 1; y < list.Height; y += 4)
+            {
+                TreeListNode node = list.GetNodeAt(new System.Drawing.Point(60, y));
+                if (node == null || ((Dictionary<string, string>)node.Info)["WorkContent"] != title) continue;
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 60, y, 0) });
+                DialogTestEnv.Call(uc, "contextMenuStrip2_Opening", list.ContextMenuStrip, new System.ComponentModel.CancelEventArgs());
+                return;
+            }
+            Assert.Fail("no row " + title);
+        }
+
+        [Fact]
+        public void RowMenuActsOnTheRightClickedRow()
+        {
+            SqliteDBService db = DialogTestEnv.NewUserDB();
+            Dictionary<string, string> a = CaldebexWorkService.AddWorkData(db, "u1", "甲", "", ""),
+                b = CaldebexWorkService.AddWorkData(db, "u1", "乙", "", ""), c = CaldebexWorkService.AddWorkData(db, "u1", "丙", "", "");
+            UcCaldebexWork uc = new UcCaldebexWork();
+            using (DialogTestEnv.Host(uc))
+            {
+                RightClick(uc, "乙");
+                DialogTestEnv.Call(uc, "删除事务ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Select(uc, "甲");
+                RightClick(uc, "丙");
+                DialogTestEnv.Call(uc, "删除事务ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Same(uc, "甲");
+                Assert.Equal(new[] { "0", "1", "1" }, new[] { a, b, c }.Select(w => Row(db, w)["IsDelete"]));
+
+                ShowMenu(uc, "回收站");
+                RightClick(uc, "乙");
+                DialogTestEnv.Call(uc, "恢复事务ToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "0", "0", "1" }, new[] { a, b, c }.Select(w => Row(db, w)["IsDelete"]));
+            }
+        }
+
         [Fact]
         public void SentItemShowsItsReceiverAndIsRecalledUnlessAccepted()
         {

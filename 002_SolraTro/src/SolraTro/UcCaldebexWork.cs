@@ -1404,6 +1404,8 @@ namespace SolraTro
 			else
 			{
 				contextMenuStrip2.Enabled = true;
+				// The editor takes the right-clicked item, as the items below act through it.
+				lstViewWorkList_NodeMouseClick(null,null);
 			}
 			
 			foreach(ToolStripItem item in contextMenuStrip2.Items)
