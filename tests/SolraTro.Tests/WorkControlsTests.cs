@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -76,6 +77,38 @@ namespace SolraTro.Tests
             Dictionary<string, string> row = db.GetDataInfo("UserWorkList", "GUID", work["GUID"]).Single();
             Assert.Equal(day.ToString("yyyy-MM-dd"), row["WorkDate"]);
             Assert.Equal("", row["WorkTime"]);
+        }
+
+        /// <summary>Asserts that each visible button in the control lies whole inside it.</summary>
+        static void ShownWhole(Control parent)
+        {
+            Rectangle shown = parent.RectangleToScreen(parent.ClientRectangle);
+            Assert.All(All(parent).OfType<Button>().Where(b => b.Visible), b => Assert.True(shown.Contains(b.RectangleToScreen(b.ClientRectangle)), b.Text));
+        }
+
+        [Fact]
+        public void TheDateDropDownShowsEveryDayAndTimeButtonWhole()
+        {
+            Dictionary<string, string> work = CaldebexWorkService.AddWorkData(db, userID, "写周报", "2030-01-15", "");
+            var edit = new UcWorkEdit();
+            using (Show(edit))
+            {
+                edit.LoadWorkInfo(work);
+                JsmDatePicker picker = All(edit).OfType<JsmDatePicker>().Single();
+                picker.ShowDropDown();
+                var view = (UcDateTimeView)picker.DropDownControl;
+                ShownWhole(view.dtViewSelect);
+                Click(view, "设置时分");
+                ShownWhole(view);
+                Click(view.dtViewSelect, "19");
+                Click(DialogTestEnv.Field<Panel>(view, "panelHourType"), "晚上");
+                Click(DialogTestEnv.Field<Panel>(view, "panelHour"), "22");
+                Click(DialogTestEnv.Field<Panel>(view, "panelMinute"), "45");
+                view.btnOK.PerformClick();
+            }
+
+            Dictionary<string, string> row = db.GetDataInfo("UserWorkList", "GUID", work["GUID"]).Single();
+            Assert.Equal(new[] { "2030-01-19", "22:45" }, new[] { row["WorkDate"], row["WorkTime"] });
         }
 
         [Fact]

@@ -25,7 +25,7 @@ namespace SolraTro
 			LoadHourTypeButton();
 			LoadHourButton("上午");
 			LoadMinuteButton();
-			this.Width = 257;
+			this.Width = panel1.Width;
 		}
 		public bool EnableHourSet
 		{
@@ -43,12 +43,12 @@ namespace SolraTro
 		}
 		void btnSetHour_Click(object sender, EventArgs e)
 		{
-			// Widths are 257 (calendar only) and 534 (calendar plus side panel); 300 sits between
-			// them so either one toggles to the other.
-			if (this.Width < 300) {
-				this.Width = 534;
+			// Widths are the calendar panel's (calendar only) and that plus the side panel's buttons
+			// with their margins, taken from the panels as scaled for the font.
+			if (this.Width <= panel1.Width) {
+				this.Width = panel1.Width + panelHourType.Right + panelHourType.Left;
 			}else{
-				this.Width = 257;
+				this.Width = panel1.Width;
 			}
 		}
 		

@@ -33,6 +33,7 @@ namespace JsmPublicControl
 
 		public JsmDateTimeView()
 		{
+			SuspendLayout();
 			RowSelectColor = Color.DodgerBlue;
 			RowTrackColor = Color.LightBlue;
 			HeaderColor = Color.White;
@@ -70,6 +71,7 @@ namespace JsmPublicControl
 			};
 			Controls.Add(btnHourMinute);
 			ShowMonth(value);
+			ResumeLayout();
 		}
 
 		public DateTime Value
@@ -165,9 +167,10 @@ namespace JsmPublicControl
 			btnHourMinute.Bounds = new Rectangle(0, 8 * rh, w, rh);
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
+		// Laid out on each layout pass, so cells scaled with the control (AutoScaleMode) are put back inside it.
+		protected override void OnLayout(LayoutEventArgs e)
 		{
-			base.OnSizeChanged(e);
+			base.OnLayout(e);
 			LayoutCells();
 		}
 	}
