@@ -91,8 +91,9 @@ namespace SolraTro.Tests
         {
             Dictionary<string, string> work = CaldebexWorkService.AddWorkData(db, userID, "写周报", "2030-01-15", "");
             var edit = new UcWorkEdit();
-            using (Show(edit))
+            using (Form form = Show(edit))
             {
+                form.Left = Screen.FromControl(form).WorkingArea.Right - form.Width;
                 edit.LoadWorkInfo(work);
                 JsmDatePicker picker = All(edit).OfType<JsmDatePicker>().Single();
                 picker.ShowDropDown();
@@ -100,6 +101,7 @@ namespace SolraTro.Tests
                 ShownWhole(view.dtViewSelect);
                 Click(view, "设置时分");
                 ShownWhole(view);
+                Assert.InRange(view.RectangleToScreen(view.ClientRectangle).Right, 0, Screen.FromControl(view).WorkingArea.Right);
                 Click(view.dtViewSelect, "19");
                 Click(DialogTestEnv.Field<Panel>(view, "panelHourType"), "晚上");
                 Click(DialogTestEnv.Field<Panel>(view, "panelHour"), "22");

@@ -48,6 +48,9 @@ namespace JsmPublicControl
 		void content_SizeChanged(object sender, EventArgs e)
 		{
 			ClientSize = new Size(content.Width + 2, content.Height + 2);
+			// A window that grows while shown stays on the screen, as DropDown places it.
+			Rectangle screen = Screen.FromControl(this).WorkingArea;
+			if (Visible && Right > screen.Right) Left = screen.Right - Width;
 		}
 
 		/// <summary>Shows the window under owner, or hides it when it is shown.</summary>
