@@ -407,6 +407,8 @@ namespace SolraTro.Tests
                     f.SetWorkDate("2030-01-02", "09:30");
                     f.DialogResult = DialogResult.OK;
                 }, () => ClickItem(uc, "设置开始时间ToolStripMenuItem")));
+                // The open item's date field shows the date set, not its empty text.
+                Assert.False(DialogTestEnv.Field<JsmPublicControl.JsmDatePicker>(DialogTestEnv.Field<UcProjectWorkEdit>(uc, "ucProjectWorkEdit"), "dtWorkDay").EmptyValue);
                 Assert.True(DialogTestEnv.Answer<FrmSelectImportant>(f => { f.Important = "3"; f.DialogResult = DialogResult.OK; },
                     () => ClickItem(uc, "设置优先级ToolStripMenuItem")));
                 Assert.Contains("2030-01-02", Select(uc, b["GUID"]).SubItems[0].Text);

@@ -213,6 +213,8 @@ namespace SolraTro.Tests
                 }
                 Assert.All(DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkList").SelectedNodes.Cast<TreeListNode>(), n => Assert.Equal(9, n.SubItems[1].ImageIndex));
                 Assert.Equal(new[] { "0", "" }, new[] { Row(db, c)["Important"], Row(db, c)["WorkDate"] });
+                // The open item's date field shows the date set, not its empty text.
+                Assert.False(DialogTestEnv.Field<JsmPublicControl.JsmDatePicker>(DialogTestEnv.Field<UcWorkEdit>(uc, "ucWorkEdit"), "dtWorkDay").EmptyValue);
             }
         }
 

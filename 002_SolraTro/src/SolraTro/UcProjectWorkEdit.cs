@@ -390,6 +390,7 @@ namespace SolraTro
                 string workEndDate = workDate;
                 if(workTime != "")
                     workEndDate=workEndDate + " " + workTime; 
+                this.dtWorkDay.EmptyValue = false;
                 this.dtWorkDay.Value = DateTime.Parse(workEndDate);
             }
             else

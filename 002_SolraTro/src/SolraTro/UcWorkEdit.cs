@@ -466,6 +466,7 @@ namespace SolraTro
         		var datevalue = workDate;
         		//
         		if (workTime != "") datevalue = datevalue + " " + workTime;
+        		this.dtWorkDay.EmptyValue = false;
         		this.dtWorkDay.Value = DateTime.Parse(datevalue);
         	} else
         	{
