@@ -60,6 +60,20 @@ namespace SolraTro.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Presses the mouse button on the list's first row that matches, as a user does.</summary>
+        public static void MouseDownOnRow(ListContentView list, Func<TreeListNode, bool> match, MouseButtons button)
+        {
+            for (int y = 1; y < list.Height; y += 4)
+            {
+                TreeListNode node = list.GetNodeAt(new System.Drawing.Point(60, y));
+                if (node == null || !match(node)) continue;
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new MouseEventArgs(button, 1, 60, y, 0) });
+                return;
+            }
+            Assert.Fail("no matching row");
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
@@ -164,15 +178,7 @@ namespace SolraTro.Tests
                 {
                     shownState = f.WorkState;
                     // Click the row 完成 as a user does.
-                    ListContentView lstState = DialogTestEnv.Find<ListContentView>(f, "lstViewState");
-                    for (int y = 1; y < lstState.Height; y += 4)
-                    {
-                        TreeListNode stateNode = lstState.GetNodeAt(new System.Drawing.Point(60, y));
-                        if (stateNode == null || stateNode.Text != "完成") continue;
-                        typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                            .Invoke(lstState, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 60, y, 0) });
-                        break;
-                    }
+                    DialogTestEnv.MouseDownOnRow(DialogTestEnv.Find<ListContentView>(f, "lstViewState"), n => n.Text == "完成", MouseButtons.Left);
                 },
                     () => DialogTestEnv.Call(uc, "lstViewWorkList_ImageMouseClick", lstWork, node, 0)));
                 Assert.Equal("未开始", shownState);

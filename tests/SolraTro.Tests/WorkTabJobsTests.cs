@@ -359,16 +359,8 @@ namespace SolraTro.Tests
         static void RightClick(UcCaldebexWork uc, string title)
         {
             ListContentView list = DialogTestEnv.Field<ListContentView>(uc, "lstViewWorkList");
-            for (int y = 1; y < list.Height; y += 4)
-            {
-                TreeListNode node = list.GetNodeAt(new System.Drawing.Point(60, y));
-                if (node == null || ((Dictionary<string, string>)node.Info)["WorkContent"] != title) continue;
-                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Right, 1, 60, y, 0) });
-                DialogTestEnv.Call(uc, "contextMenuStrip2_Opening", list.ContextMenuStrip, new System.ComponentModel.CancelEventArgs());
-                return;
-            }
-            Assert.Fail("no row " + title);
+            DialogTestEnv.MouseDownOnRow(list, n => ((Dictionary<string, string>)n.Info)["WorkContent"] == title, MouseButtons.Right);
+            DialogTestEnv.Call(uc, "contextMenuStrip2_Opening", list.ContextMenuStrip, new System.ComponentModel.CancelEventArgs());
         }
 
         [Fact]
