@@ -161,12 +161,11 @@ namespace QuadaNor
             int ss = rtb.SelectionStart;
             int curLine = rtb.GetLineFromCharIndex(ss);
             int curFirstCharIndex = rtb.GetFirstCharIndexFromLine(curLine);
-            // The loop stops one short of the last line because it needs the start of line i+1. A
-            // selection that reaches the last line therefore does not mark that line.
-            for (int i = curLine; i <= rtb.Lines.Length - 2; i++)
+            // The last line has no following line, so its end is taken from the end of the text.
+            for (int i = curLine; i <= rtb.Lines.Length - 1; i++)
             {
                 int start = rtb.GetFirstCharIndexFromLine(i);
-                int end = rtb.GetFirstCharIndexFromLine(i + 1) - 1;
+                int end = i + 1 < rtb.Lines.Length ? rtb.GetFirstCharIndexFromLine(i + 1) - 1 : rtb.TextLength - 1;
                 int count = end - start + 1;
                 if (rtb.SelectionLength + ss - start <= count)
                 {
@@ -183,7 +182,7 @@ namespace QuadaNor
                 }
             }
             // The toggle direction is decided by the font of the widened selection.
-            if (rtb.SelectionFont.Strikeout == false)
+            if (rtb.SelectionFont == null || rtb.SelectionFont.Strikeout == false)
             {
                 rtb.SelectionFont = new Font("SimSun", FileColorSet.getInstance().FontSet2.Size, FontStyle.Strikeout);
                 for (int i = 0; i <= DeleteLineIndex_.Count - 1; i++)
