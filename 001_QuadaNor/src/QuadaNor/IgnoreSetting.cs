@@ -139,6 +139,7 @@ namespace QuadaNor
             // Set whether or not the button ended up checked. For status to match the selection,
             // the handler of the newly checked button has to be the last one to run.
             status = Status.charSeperateS;
+            CheckOkButton();
         }
         private void Regex_CheckedChanged(object sender, EventArgs e)
         {
@@ -181,6 +182,7 @@ namespace QuadaNor
             // Same rule as in charSeperate_CheckedChanged: set even when this button was just
             // unchecked.
             status = Status.RegexS;
+            CheckOkButton();
         }
         private void columnRang_CheckedChanged(object sender, EventArgs e)
         {
@@ -229,6 +231,7 @@ namespace QuadaNor
             }
             // Same rule as in charSeperate_CheckedChanged.
             status = Status.columnRangS;
+            CheckOkButton();
         }
         private void pageHeader_CheckedChanged(object sender, EventArgs e)
         {
@@ -259,6 +262,7 @@ namespace QuadaNor
             }
             // Same rule as in charSeperate_CheckedChanged.
             status = Status.pageHeaderS;
+            CheckOkButton();
         }
         #endregion
         private void IgnoreSetting_Load(object sender, EventArgs e)
@@ -315,10 +319,11 @@ namespace QuadaNor
                 // match below, even with the tick set.
                 if (FromRow != "" && (ToRow != "" || this.OverAtLineEnd.Checked))
                 {
-                    // && stops at the first failed match, so int.Parse is reached only with two
+                    // && stops at the first failed match, so int.TryParse is reached only with two
                     // digit strings. Rows are compared as numbers, not as text. Example: "5" to
                     // "12" passes even though "5" sorts after "12" as text; "12" to "5" fails.
-                    if (Regex.IsMatch(FromRow, @"^\d+$") && Regex.IsMatch(ToRow, @"^\d+$") && int.Parse(FromRow) <= int.Parse(ToRow))
+                    int fromRowNum, toRowNum;
+                    if (Regex.IsMatch(FromRow, @"^\d+$") && Regex.IsMatch(ToRow, @"^\d+$") && int.TryParse(FromRow, out fromRowNum) && int.TryParse(ToRow, out toRowNum) && fromRowNum <= toRowNum)
                     {
                         this.OK.Enabled = true;
                     }
