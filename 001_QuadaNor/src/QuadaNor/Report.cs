@@ -38,8 +38,7 @@ namespace QuadaNor
             }
         }
         /// <summary>
-        /// Three-way constructor. It never creates Association.xml, so TransformToHtml only works
-        /// here once a two-way report has created that file.
+        /// Three-way constructor. Like the two-way one, it creates Association.xml if it is absent.
         /// </summary>
         public Report(ArrayList parentLastUpdate, ArrayList childUpdate, DiffList_TextFile Parents, DiffList_TextFile Ancestor, DiffList_TextFile Child)
         {
@@ -48,6 +47,10 @@ namespace QuadaNor
             parents = Parents;
             ancestor = Ancestor;
             child = Child;
+            if (!File.Exists(Application.StartupPath + "\\Rules\\Association.xml"))
+            {
+                WriteXMLFrame();
+            }
         }
 
 
@@ -153,12 +156,12 @@ namespace QuadaNor
         }
 
         /// <summary>
-        /// Unlike the two-way overload, this one never stores the file names in fields. A later
-        /// TransformToHtml therefore registers the pair under whatever names a previous two-way
-        /// call left behind.
+        /// Like the two-way overload, this one stores the first two file names in fields, and a
+        /// later TransformToHtml registers the pair under those names.
         /// </summary>
         public void WriteRep(string FileName1, string FileName2, string FileName3)
         {
+            this.FileName1 = FileName1; this.FileName2 = FileName2;
             XmlWriterSettings setting = new XmlWriterSettings();
             setting.Indent = true; setting.IndentChars = "    ";
             using (XmlWriter writer = XmlWriter.Create(Application.StartupPath + "\\Rules\\Report_3.xml", setting))
