@@ -207,8 +207,9 @@ namespace QuadaNor
             }
             else
             {
-                // Maximum is set before the bar is shown. The value is not reset here, so a second
-                // comparison adds to the old progress.
+                // Maximum is set before the bar is shown. The value is reset first, so a second
+                // comparison starts from zero.
+                toolStripProgressBar1.Value = toolStripProgressBar1.Minimum;
                 toolStripProgressBar1.Maximum = Maximum;
                 toolStripProgressBar1.Visible = true;
                 toolStripStatusLabel1.Visible = true;
