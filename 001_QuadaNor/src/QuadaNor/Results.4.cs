@@ -162,7 +162,7 @@ namespace QuadaNor
             if (txtNode.Visible)
             {
                 text_old=" "+txtNode.SelectedText;
-                txtNode.Text = "";
+                txtNode.Text = txtNode.Text.Remove(txtNode.SelectionStart, txtNode.SelectionLength);
             }
             else
             {
@@ -355,9 +355,9 @@ namespace QuadaNor
         {
             IDataObject iData = Clipboard.GetDataObject();
             if (iData == null) return;
-            // Text that is not plain text gives null here. That null then reaches the editor
-            // insert or the line edit below.
+            // Data that is not plain text gives null here, and then nothing is pasted.
             string newText = (string)iData.GetData(DataFormats.Text);
+            if (newText == null) return;
             if (txtNode.Visible && txtNode.Focused)
             {
                 txtNode.Text =txtNode.Text.Insert(txtNode.SelectionStart, newText);
