@@ -382,7 +382,7 @@ namespace QuadaNor
                 // not raise the Scroll event that keeps the two panes in step.
                 if (e.Y > TreeLeft.Height - 20)
                 {
-                    TreeLeft.vscrollBar.Value += 20;
+                    TreeLeft.vscrollBar.Value = Math.Min(TreeLeft.vscrollBar.Value + 20, TreeLeft.vscrollBar.Maximum);
                     TreeLeft_vscrollBar_Scroll(TreeLeft, null);
                 }
                 if (e.Y < 20)
@@ -437,7 +437,7 @@ namespace QuadaNor
 
                 if (e.Y > TreeRight.Height - 20)
                 {
-                    TreeRight.vscrollBar.Value += 20;
+                    TreeRight.vscrollBar.Value = Math.Min(TreeRight.vscrollBar.Value + 20, TreeRight.vscrollBar.Maximum);
                     // This passes TreeLeft as the sender to the right-hand scroll handler, just as
                     // the left-hand path does; the handler is given no other way to tell which
                     // tree triggered it.
@@ -551,7 +551,7 @@ namespace QuadaNor
 
                     if (txtNode.Location.Y + e.Y > tree.Height - 20)
                     {
-                        tree.vscrollBar.Value += 20;
+                        tree.vscrollBar.Value = Math.Min(tree.vscrollBar.Value + 20, tree.vscrollBar.Maximum);
                         if (tree.Name == "treeLeft")
                         {
                             TreeLeft_vscrollBar_Scroll(TreeLeft, null);
