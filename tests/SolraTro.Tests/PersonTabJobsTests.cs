@@ -73,7 +73,7 @@ namespace SolraTro.Tests
                 var views = new Dictionary<string, string[]>
                 {
                     { "好友通讯录", new[] { "张三", "李四" } }, { "好友联系人", new[] { "张三" } }, { "所有联系人", new[] { "张三", "王五" } },
-                    { "陌生人", new[] { "王五", "孙七" } }, { "回收站", new[] { "赵六" } }
+                    { "陌生人", new[] { "王五" } }, { "回收站", new[] { "赵六" } }
                 };
                 foreach (var view in views)
                 {

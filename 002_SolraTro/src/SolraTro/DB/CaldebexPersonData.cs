@@ -72,10 +72,8 @@ namespace SolraTro.DB
                 }
                 else if (dc["IsDelete"] == "1")
                 {//被删除到回收站里
-                    // As in the lists: the recycle bin leaves out strangers (ContactStickNum 1),
-                    // whom the stranger list shows whether deleted or not.
+                    // As in the list, the recycle bin leaves out strangers (ContactStickNum 1).
                     if (dc["ContactStickNum"] != "1") AddRelateNum(UI_Type_Person_Recycle);
-                    else if (!string.IsNullOrEmpty(dc["ContactDate"])) AddRelateNum(UI_Type_Person_RecentUnContactPerson);
                 }
                 else
                 {
@@ -148,7 +146,7 @@ namespace SolraTro.DB
             }
             else if (uiType == UI_Type_Person_RecentUnContactPerson)
             {
-                string strSQL = "select * from UserContactPersonList where ContactPersonID!='" + safeUserID + "' and ContactDate!='' and ContactStickNum == 1  order by ContactDate desc";
+                string strSQL = "select * from UserContactPersonList where ContactPersonID!='" + safeUserID + "' and IsDelete != 1 and ContactDate!='' and ContactStickNum == 1  order by ContactDate desc";
                 lstRetData = sqliteDBService.GetDataInfo(strSQL);
             }
             else if (uiType == UI_Type_Person_Recycle) {
