@@ -114,8 +114,8 @@ namespace SolraTro.DB
 
         /// <summary>
         /// Returns every file name, without its extension, found one level below SolsaroDB as a
-        /// project GUID. Files in the root folder itself are ignored, and any file in a subfolder
-        /// is treated as a project.
+        /// project GUID. Files in the root folder itself are ignored, and a .db file in a subfolder
+        /// is treated as a project when it is at the path GetProjectDBPath gives for its name.
         /// </summary>
         public static List<string> GetLocalProjectList()
         {
@@ -126,14 +126,15 @@ namespace SolraTro.DB
             var directories = System.IO.Directory.GetDirectories(solsaroDBPath);
             for (int i = 0; i < directories.Length; i++)
             {
-                var files = System.IO.Directory.GetFiles(directories[i]);
+                var files = System.IO.Directory.GetFiles(directories[i], "*.db");
                 foreach (string filePath in files)
                 {
                     System.IO.FileInfo fi = new System.IO.FileInfo(filePath);
                     // The name is cut at the last dot, so "a.b.db" yields "a.b". A name with no
                     // dot makes LastIndexOf return -1 and Substring throw.
                     string projectGUID = fi.Name.Substring(0, fi.Name.LastIndexOf("."));
-                    lstProject.Add(projectGUID);
+                    if (System.IO.File.Exists(GetProjectDBPath(projectGUID)))
+                        lstProject.Add(projectGUID);
                 }
             }
 
