@@ -26,6 +26,7 @@ namespace SolraTro
 		private string validPwd = "";
 		
 		private int tickNum =0;
+		private readonly object syncLock = new object();
 		public FrmMain()
 		{
 			//
@@ -345,7 +346,10 @@ namespace SolraTro
 			lblProcess.Text = "2/3. 同步数据中...";
 			progressBarSync.Value = 50;
 			Application.DoEvents();
-			SolraTro.Service.SyncManage.CommitServer(SolraTro.Service.SyncManage.sqliteDBService);
+			lock (syncLock)
+			{
+				SolraTro.Service.SyncManage.CommitServer(SolraTro.Service.SyncManage.sqliteDBService);
+			}
 			progressBarSync.Visible = false;
 			lblProcess.Text = "同步完成";
 			lblProcess.Text = "";
@@ -378,8 +382,13 @@ namespace SolraTro
 		
 		void SyncServer()
 		{
-			SolraTro.Service.SyncManage.UpdateFromServer(SolraTro.Service.SyncManage.sqliteDBService);
-			SolraTro.Service.SyncManage.CommitServer(SolraTro.Service.SyncManage.sqliteDBService);
+			if (!Monitor.TryEnter(syncLock)) return;
+			try{
+				SolraTro.Service.SyncManage.UpdateFromServer(SolraTro.Service.SyncManage.sqliteDBService);
+				SolraTro.Service.SyncManage.CommitServer(SolraTro.Service.SyncManage.sqliteDBService);
+			}finally{
+				Monitor.Exit(syncLock);
+			}
 			//刷新相关事务数量
 			ucCaldebexWork.UpdateRelateNum();
 		}
