@@ -124,6 +124,11 @@ namespace SolraTro
                 }
                 CaldebexWorkService.NotifyWork(sqliteDBService, this.workGUID, notifyuserID, dateTimePicker1.Value.ToString());
             }
+            else
+            {
+                MessageBox.Show("请选择任务类型");
+                return;
+            }
             // Setting DialogResult closes a modally shown form, so callers read OK as "sent".
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
