@@ -122,13 +122,28 @@ namespace SolraTro.Phone
             }
             // Subitem 0 is the description (phone, plus "·remark" when a remark exists); the Gantt
             // cell added below becomes subitem 1, which UpdateGanttStyle writes to by index.
-            node.SubItems.Add(desc, -1);
+            if (node.SubItems.Count > 1)
+            {
+                node.SubItems[0].Text = desc;
+            }
+            else
+            {
+                node.SubItems.Add(desc, -1);
+            }
 
             //甘特图样式
             string pageGanttStyleConfig = CaldebexPersonGanttStyleConfig.GetPersonGanttConfig(personGUID);
             // Starts every row as "缺省" so a person with no stored config still has a second
             // subitem to overwrite later.
-            node.SubItems.Add("缺省");
+            if (node.SubItems.Count > 1)
+            {
+                node.SubItems[1].Text = "缺省";
+                node.SubItems[1].Image = null;
+            }
+            else
+            {
+                node.SubItems.Add("缺省");
+            }
             if (pageGanttStyleConfig != "")
             {
                 PersonGanttStyle gst = JsonConvert.DeserializeObject<PersonGanttStyle>(pageGanttStyleConfig);
@@ -207,12 +222,19 @@ namespace SolraTro.Phone
                 FileInfo[] fiList = dirInfo.GetFiles();
                 foreach (FileInfo fi in fiList)
                 {
-                    // A file name with no dot gives LastIndexOf -1 and Substring throws, stopping
-                    // the rest of the menu from loading.
-                    string prefix = fi.Name.Substring(0, fi.Name.LastIndexOf("."));
+                    // A file name with no dot is used whole as the label.
+                    int dotIndex = fi.Name.LastIndexOf(".");
+                    string prefix = dotIndex < 0 ? fi.Name : fi.Name.Substring(0, dotIndex);
 
                     ToolStripMenuItem item = new ToolStripMenuItem(prefix);
-                    item.Image = Image.FromFile(fi.FullName);
+                    try
+                    {
+                        item.Image = Image.FromFile(fi.FullName);
+                    }
+                    catch
+                    {
+                        continue;
+                    }
                     item.Tag = fi.FullName;
                     item.Click += new EventHandler(menu_Click);
                     修改头像ToolStripMenuItem.DropDownItems.Add(item);
@@ -311,8 +333,7 @@ namespace SolraTro.Phone
 
             // Downloads user images before UpdateNodeInfo re-reads them for the selected node.
             SyncManage.DownLoadUserImg(true);
-            // UpdateNodeInfo adds its subitems again on each call, so the node gains extra
-            // subitems every time this runs.
+            // UpdateNodeInfo reuses the node's existing subitems when they are already present.
             UpdateNodeInfo(node);
             lstViewWorkList.Invalidate();
         }
