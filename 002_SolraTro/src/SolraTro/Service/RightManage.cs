@@ -54,9 +54,10 @@ namespace SolraTro.Service
         private static String GetProjectRight(DB.SqliteDBService projectSqlite, string projectGUID, String userID)
         {
             String right = "";
-            if (projectRightNumber.ContainsKey(projectGUID))
+            string cacheKey = projectGUID + "\n" + userID;
+            if (projectRightNumber.ContainsKey(cacheKey))
             {
-                right = projectRightNumber[projectGUID];
+                right = projectRightNumber[cacheKey];
             }
             else
             {
@@ -78,7 +79,7 @@ namespace SolraTro.Service
                         }
                     }
                 }
-                projectRightNumber.Add(projectGUID, right);
+                projectRightNumber.Add(cacheKey, right);
             }
             return right;
         }
