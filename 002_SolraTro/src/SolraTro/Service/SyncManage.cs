@@ -614,7 +614,7 @@ namespace SolraTro.Service
             {
                 Directory.CreateDirectory(dirPath);
             }
-            string getUrl = "http://sync.example/App/AJAX/DownloadProjectDB.aspx?projectId=" + projectGUID;
+            string getUrl = "https://sync.example/App/AJAX/DownloadProjectDB.aspx?projectId=" + projectGUID;
             bool result = false;
             AjaxServer jsmServer = new AjaxServer();
             try
