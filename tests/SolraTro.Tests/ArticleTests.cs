@@ -23,6 +23,10 @@ namespace SolraTro.Tests
             Form host = DialogTestEnv.Host(ucArticle);
             try
             {
+                // The grey hint that leaving the box puts back is not an address for the add button.
+                DialogTestEnv.Call(ucArticle, "TxtLineText_Leave", null, System.EventArgs.Empty);
+                Assert.False(DialogTestEnv.Answer<FrmAddArticle>(frm => frm.Close(), () => DialogTestEnv.Call(ucArticle, "txtSearch_AddButtonClick", null, System.EventArgs.Empty)));
+                DialogTestEnv.Call(ucArticle, "TxtLineText_Enter", null, System.EventArgs.Empty);
                 DialogTestEnv.Field<JsmPublicControl.JsmTextBox>(ucArticle, "txtSearch").Text = "http://127.0.0.1/a.html";
                 bool shown = DialogTestEnv.Answer<FrmAddArticle>(frm =>
                 {

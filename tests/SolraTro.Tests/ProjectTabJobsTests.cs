@@ -108,6 +108,8 @@ namespace SolraTro.Tests
         static void AddText(UcCaldebexProject uc, string text, string type)
         {
             DialogTestEnv.Field<DropDownListView>(uc, "dplistRequestBugType").SelectedValueSet = type;
+            // Typing starts with a click into the box, which clears the grey hint.
+            DialogTestEnv.Call(uc, "TxtLineText_Enter", null, EventArgs.Empty);
             DialogTestEnv.Field<JsmTextBox>(uc, "txtSearch").Text = text;
             DialogTestEnv.Call(uc, "AddTextContent");
         }
@@ -246,6 +248,8 @@ namespace SolraTro.Tests
             using (DialogTestEnv.Host(uc))
             {
                 Select(uc, mine);
+                // The add button on the grey hint adds nothing.
+                DialogTestEnv.Call(uc, "txtSearch_AddButtonClick", null, EventArgs.Empty);
                 AddText(uc, "", "request");
                 AddText(uc, "登录页", "request");
                 TreeListNode reqNode = Select(uc, mine).Nodes[0];

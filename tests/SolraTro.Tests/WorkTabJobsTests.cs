@@ -148,6 +148,8 @@ namespace SolraTro.Tests
                 lstType.SelectedNode = DialogTestEnv.NodeWithTag(lstType, type["GUID"]);
                 DialogTestEnv.Call(uc, "lstViewWorkType_NodeMouseClick", lstType, lstType.SelectedNode);
                 JsmPublicControl.JsmTextBox txtSearch = DialogTestEnv.Field<JsmPublicControl.JsmTextBox>(uc, "txtSearch");
+                // The add button on the grey hint adds nothing.
+                DialogTestEnv.Call(uc, "txtSearch_AddButtonClick", null, EventArgs.Empty);
                 foreach (string text in new[] { "报价", "", "回访" })
                 {
                     DialogTestEnv.Call(uc, "TxtLineText_Enter", null, EventArgs.Empty);

@@ -664,9 +664,9 @@ namespace SolraTro
 		void AddTextContent()
 		{
 			string sText = this.txtSearch.Text;
-			// Empty input is ignored. The box is cleared before the dialog, so the typed address
+			// Empty input and the grey hint are ignored. The box is cleared before the dialog, so the typed address
 			// is not kept if the dialog is cancelled.
-			if(sText == "") return;
+			if(sText == "" || this.txtSearch.TxtLineText.ForeColor == Color.LightGray) return;
 			this.txtSearch.Text = "";
             
 			var frmAdd = new FrmAddArticle(sText);

@@ -975,7 +975,7 @@ namespace SolraTro
             string content = txtSearch.Text;
             // The placeholder text is cleared on Enter, so real input is needed before anything is
             // added.
-            if (content == "") return;
+            if (content == "" || txtSearch.TxtLineText.ForeColor == Color.LightGray) return;
 
             TreeListNode selectNode = lstViewWorkList.SelectedNode;
             if (selectNode == null) return;

@@ -1169,7 +1169,7 @@ namespace SolraTro
 		void AddTextContent()
 		{
 			string content = txtSearch.Text;
-			if(content == "") return;
+			if(content == "" || txtSearch.TxtLineText.ForeColor == Color.LightGray) return;
 			
 			string uiValue = "";
 			// The date view attaches a new task to the shown date, and the seven-day view attaches
