@@ -816,6 +816,7 @@ namespace SolraTro
             // Enter posts the whole box text as a comment, then reloads the list.
             if (e.KeyCode == Keys.Return)
             {
+                if (string.IsNullOrEmpty(this.txtComment.Text)) return;
                 CaldebexWorkService.AddWorkComment(this.sqliteDBService,SyncManage.userID,SyncManage.userName,this.txtComment.Text,workData["GUID"]);
                 LoadWorkCommentList(workData["GUID"]);
                 this.txtComment.Text = "";

@@ -810,6 +810,7 @@ namespace SolraTro
 		{
 		    if (e.KeyCode == Keys.Return)
 		    {
+				if (string.IsNullOrEmpty(this.txtComment.Text)) return;
 				var contentid = SolraTro.DB.CaldebexWorkService.AddWorkComment(this.sqliteDBService,SolraTro.Service.SyncManage.userID,SolraTro.Service.SyncManage.userName,this.txtComment.Text,this.workData["GUID"]);
 		        
 		        this.LoadWorkCommentList(this.workData["GUID"]);
