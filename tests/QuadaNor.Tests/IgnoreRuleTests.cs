@@ -56,6 +56,25 @@ namespace QuadaNor.Tests
         }
 
         [Fact]
+        public void RuleDialog_EnablesOkOnlyForTheChosenKindsValidInput()
+        {
+            using (IgnoreSetting dialog = new IgnoreSetting())
+            {
+                dialog.Show();
+                dialog.Regex_Check.Checked = true;
+                dialog.regexText.Text = "a+";
+                Assert.True(dialog.OK.Enabled);
+                dialog.charSeperate.Checked = true;
+                Assert.False(dialog.OK.Enabled);
+                // A row number too large for an int is refused, not a crash.
+                dialog.columnRang.Checked = true;
+                dialog.startColumn.Text = "1";
+                dialog.endColumn.Text = "99999999999";
+                Assert.False(dialog.OK.Enabled);
+            }
+        }
+
+        [Fact]
         public void SettingsDialog_SavesARuleThatSharesAValueWithAnother()
         {
             CompareRule old = CompareRule._compareRule;

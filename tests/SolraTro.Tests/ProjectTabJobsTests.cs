@@ -27,7 +27,9 @@ namespace SolraTro.Tests
         {
             foreach (string guid in projects)
             {
-                File.Delete(CaldebexProjectData.GetProjectDBPath(guid).Replace('\\', Path.DirectorySeparatorChar));
+                string path = CaldebexProjectData.GetProjectDBPath(guid).Replace('\\', Path.DirectorySeparatorChar);
+                File.Delete(path);
+                File.Delete(path + "-journal");
             }
         }
 
@@ -123,6 +125,9 @@ namespace SolraTro.Tests
             Dictionary<string, string> kept = CaldebexWorkService.AddRequestBug(ProjectDB(mine), "u1", "登录页", "2030-01-01", "", "request");
             Dictionary<string, string> deleted = CaldebexWorkService.AddRequestBug(ProjectDB(mine), "u1", "旧接口", "2030-01-01", "", "bug");
             CaldebexWorkService.DelWork(ProjectDB(mine), deleted["GUID"]);
+            // A journal beside a project file is not a second project.
+            File.WriteAllText(CaldebexProjectData.GetProjectDBPath(mine).Replace('\\', Path.DirectorySeparatorChar) + "-journal", "");
+            Assert.Single(CaldebexProjectData.GetLocalProjectList(), mine);
             UcCaldebexProject uc = new UcCaldebexProject();
             using (DialogTestEnv.Host(uc))
             {
@@ -348,6 +353,10 @@ namespace SolraTro.Tests
                 DialogTestEnv.Find<ComboBox>(f, "cbRleaseType").Text = "通知";
                 DialogTestEnv.Find<ComboBox>(f, "cbTaskReceiver").Text = "张三";
                 Assert.True(ShowsMessage(() => DialogTestEnv.Click(f.btnOK)));
+                // A typed type that is none of the three sends nothing and keeps the dialog open.
+                DialogTestEnv.Find<ComboBox>(f, "cbRleaseType").Text = "转发";
+                Assert.True(ShowsMessage(() => DialogTestEnv.Click(f.btnOK)));
+                Assert.NotEqual(DialogResult.OK, f.DialogResult);
                 Assert.Equal("", Row(mine, a["GUID"])["ToName"]);
             }
         }
@@ -443,6 +452,9 @@ namespace SolraTro.Tests
 
                 // A comment posted with Enter joins the list.
                 DialogTestEnv.Field<JsmTextBox>(edit, "txtComment").Text = "再做注册";
+                DialogTestEnv.Call(edit, "txtComment_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Equal(2, DialogTestEnv.Field<Panel>(edit, "panelCommentList").Controls.Count);
+                // Enter on the emptied box posts nothing.
                 DialogTestEnv.Call(edit, "txtComment_KeyDown", null, new KeyEventArgs(Keys.Return));
                 Assert.Equal(2, DialogTestEnv.Field<Panel>(edit, "panelCommentList").Controls.Count);
             }

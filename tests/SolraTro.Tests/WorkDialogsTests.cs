@@ -331,6 +331,9 @@ namespace SolraTro.Tests
                 UcComment comment = (UcComment)list.Controls[0];
                 Assert.Equal("明天交", comment.lblContent.Text);
                 Assert.Equal("我", comment.RecordUserName);
+                // Enter on the emptied box posts nothing.
+                DialogTestEnv.Call(uc, "txtComment_KeyDown", null, new KeyEventArgs(Keys.Return));
+                Assert.Single(list.Controls);
 
                 DialogTestEnv.Call(comment, "lnkDelete_LinkClicked", null, null);
                 Assert.Empty(list.Controls);
