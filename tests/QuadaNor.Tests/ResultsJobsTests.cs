@@ -367,6 +367,34 @@ namespace QuadaNor.Tests
         }
 
         [Fact]
+        public void ThreeWayReport_WritesEachRowsOwnStatusPair()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllLines(file, new[] { "a", "b" });
+            DifferenceEngine.DiffList_TextFile text = new DifferenceEngine.DiffList_TextFile(file);
+            Report rp = new Report(new System.Collections.ArrayList { "DeleteSource", "Replace" },
+                new System.Collections.ArrayList { "DeleteSource", "NoChange" }, text, text, text);
+            rp.WriteRep("p.txt", "a.txt", "c.txt");
+            System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+            xml.Load(Path.Combine(Application.StartupPath, "Rules", "Report_3.xml"));
+            Assert.Equal(new[] { "DeleteSource/DeleteSource", "Replace/NoChange" }, xml.SelectNodes("//Status").Cast<System.Xml.XmlElement>()
+                .Select(s => s["P_AStatus"].InnerText + "/" + s["A_CStatus"].InnerText));
+        }
+
+        [Fact]
+        public void Reload_OfAFileThatCannotBeReadShowsAMessage()
+        {
+            Results r = Open(Left, Right);
+            File.Delete(leftFile);
+            System.Windows.Forms.Timer ok = Answer(r, DialogResult.OK);
+            F<ToolStripMenuItem>(r, "重载对比ToolStripMenuItem").PerformClick();
+            Loaded(r);
+            Assert.False(ok.Enabled);   // the message box was shown and answered
+            ok.Stop();
+            Close(r);
+        }
+
+        [Fact]
         public void CompareFunction_OpensASecondWindowOnTheFunction()
         {
             string[] code = { "class A", "{", "    public void Run(int a)", "    {", "        a++;", "    }", "}" };
@@ -447,6 +475,8 @@ namespace QuadaNor.Tests
                 if (set == null) return;
                 ok.Stop();
                 F<CheckBox>(set, "IgnoreCaps").Checked = true;
+                // An emptied tab width keeps the stored one, and the rest is still saved.
+                F<TextBox>(set, "TabsNum").Text = "";
                 F<Button>(set, "OK").PerformClick();
             };
             ok.Start();

@@ -322,10 +322,22 @@ namespace SolraTro.Tests
                 list.DropNode = list.Nodes[0];
                 DialogTestEnv.Call(uc, "lstViewWorkList_DragDrop", list, Drag(new DataObject(DataFormats.Text, "2")));
                 Assert.Equal(new[] { "1. 二", "2. 三", "3. 一" }, Titles(uc));
+                // A file dropped on the list is no row and moves nothing.
+                list.DropNode = list.Nodes[2];
+                DialogTestEnv.Call(uc, "lstViewWorkList_DragDrop", list, Drag(new DataObject(DataFormats.FileDrop, new[] { "a.txt" })));
+                Assert.Equal(new[] { "1. 二", "2. 三", "3. 一" }, Titles(uc));
 
                 ShowMenu(uc, "收集箱");
                 ShowMenu(uc, "今天");
                 Assert.Equal(new[] { "1. 二", "2. 三", "3. 一" }, Titles(uc));
+
+                // Pressing on a row and moving straight down begins its drag (AllowDrop is off so
+                // that no drag loop waits for the mouse here).
+                int y = Enumerable.Range(1, list.Height).First(v => list.GetNodeAt(new System.Drawing.Point(60, v)) == list.Nodes[0]);
+                list.AllowDrop = false;
+                DialogTestEnv.Call(uc, "lstViewWorkList_MouseDown", list, new MouseEventArgs(MouseButtons.Left, 1, 60, y, 0));
+                DialogTestEnv.Call(uc, "lstViewWorkList_MouseMove", list, new MouseEventArgs(MouseButtons.Left, 0, 61, y + 10, 0));
+                Assert.Equal(-1, DialogTestEnv.Field<int>(uc, "indexOfItemUnderMouseToDrag"));
             }
         }
 

@@ -257,8 +257,7 @@ namespace QuadaNor {
             }
         }
         /// <summary>
-        /// int.Parse throws on empty or non-numeric tab width. In OK_Click that exception is
-        /// swallowed, and every later save step is skipped.
+        /// An empty or non-numeric tab width keeps the stored one.
         /// </summary>
         private void SerializableTabsNum() {
             if (this.OnlySpaces.Checked) {
@@ -267,7 +266,8 @@ namespace QuadaNor {
             if (this.TabsAndSpaces.Checked) {
                 CompareRule.getInstance().HaveTabs = true;
             }
-            CompareRule.getInstance().TabEqualSpaceNum = int.Parse(this.TabsNum.Text);
+            int tabsNum;
+            if (int.TryParse(this.TabsNum.Text, out tabsNum)) CompareRule.getInstance().TabEqualSpaceNum = tabsNum;
         }
         private void SerializableFileType() {
             CompareRule.getInstance().FileTypeName = suffixName.Text;

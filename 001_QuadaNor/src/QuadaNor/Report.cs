@@ -216,11 +216,10 @@ namespace QuadaNor
                         writer.WriteElementString("P_AStatus", "Replace");
                         writer.WriteElementString("A_CStatus", "Replace");
                     }
-                    // This branch and the DeleteSource/Replace branch below write the same pair.
                     if ((string)ParentLastUpdate[m] == "DeleteSource" && (string)ChildUpdate[m] == "DeleteSource")
                     {
                         writer.WriteElementString("P_AStatus", "DeleteSource");
-                        writer.WriteElementString("A_CStatus", "Replace");
+                        writer.WriteElementString("A_CStatus", "DeleteSource");
                     }
                     if ((string)ParentLastUpdate[m] == "AddFromChild" && (string)ChildUpdate[m] == "AddDestination")
                     {
@@ -242,12 +241,10 @@ namespace QuadaNor
                         writer.WriteElementString("P_AStatus", "NoChange");
                         writer.WriteElementString("A_CStatus", "Replace");
                     }
-                    // This pairing writes NoChange/Replace, so the written pair differs from the
-                    // input pair.
                     if ((string)ParentLastUpdate[m] == "Replace" && (string)ChildUpdate[m] == "NoChange")
                     {
-                        writer.WriteElementString("P_AStatus", "NoChange");
-                        writer.WriteElementString("A_CStatus", "Replace");
+                        writer.WriteElementString("P_AStatus", "Replace");
+                        writer.WriteElementString("A_CStatus", "NoChange");
                     }
                     if ((string)ParentLastUpdate[m] == "AddDestination" && (string)ChildUpdate[m] == "Replace")
                     {

@@ -393,11 +393,10 @@ namespace QuadaNor
         /// </summary>
         public void TextDiff()
         {
-            source = new DiffList_TextFile(SourceName);
-            destination = new DiffList_TextFile(DestinationName);
-
             try
             {
+                source = new DiffList_TextFile(SourceName);
+                destination = new DiffList_TextFile(DestinationName);
                 double time = 0.0f;
                 // The ignore rules give the text each line is compared by, and the lines they leave out.
                 CheckIgnoreText ignore = new CheckIgnoreText();

@@ -379,7 +379,7 @@ namespace SolraTro
             }
             AjaxServer ajax = new AjaxServer();           
 
-            string url = @"http://sync.example/CALDEBEX/AJAX/DownloadServerDB.aspx";
+            string url = @"https://sync.example/CALDEBEX/AJAX/DownloadServerDB.aspx";
             string jsUrl = @url + "?UserID=" + userId;
 
             string msg = ajax.DownFile(jsUrl, dbPath);

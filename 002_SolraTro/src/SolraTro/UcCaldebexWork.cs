@@ -577,7 +577,7 @@ namespace SolraTro
 
 		        //check there is a certain amount of smallest distance between the current mouse location and the start 
 		        //drag position. Then only allow drag. This check will prevent single clicks being accepted as drag initializations.
-		        if((Math.Abs(e.X - ptDragStart.X) < 3) || (Math.Abs(e.Y - ptDragStart.Y) < 3)) return;
+		        if((Math.Abs(e.X - ptDragStart.X) < 3) && (Math.Abs(e.Y - ptDragStart.Y) < 3)) return;
 
 		        //take the item (that is under the mouse) for drag operation. This is the item that will be dragged.
 		        int idx = indexOfItemUnderMouseToDrag;
@@ -653,10 +653,11 @@ namespace SolraTro
 				lstViewWorkList.DropNode = null;
 				
 				// The drag data is the row index as text, set by DoDragDrop in
-				// lstViewWorkList_MouseMove. It is checked against the current count because the
-				// list may have been reloaded since the drag began.
-				int oldIndex = Convert.ToInt32(e.Data.GetData(DataFormats.Text));
-		
+				// lstViewWorkList_MouseMove. Other data, such as a dropped file, is ignored. The index
+				// is checked against the current count because the list may have been reloaded
+				// since the drag began.
+				int oldIndex;
+				if(!int.TryParse(e.Data.GetData(DataFormats.Text) as string, out oldIndex)) return;
 				if(oldIndex < 0 || oldIndex > ((CollectionBase)lstViewWorkList.Nodes).Count - 1) return;
 				if(oldIndex == hoveredNode.Index) return;
 				
@@ -935,8 +936,8 @@ namespace SolraTro
 			{
 				lstViewWorkList.DropNode = null;
 				
-				int oldIndex = Convert.ToInt32(e.Data.GetData(DataFormats.Text));
-		
+				int oldIndex;
+				if(!int.TryParse(e.Data.GetData(DataFormats.Text) as string, out oldIndex)) return;
 				if(oldIndex < 0 || oldIndex > ((CollectionBase)lstViewWorkList.Nodes).Count - 1) return;
 				
 				if(selectClassNode == null || selectClassNode.Info == null) return;

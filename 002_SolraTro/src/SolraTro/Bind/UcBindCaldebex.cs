@@ -326,7 +326,7 @@ namespace SolraTro.Bind
                 }
 
                 AjaxServer asc = new AjaxServer();
-                string downURL = @"http://www.sync-service.example/App/AJAX/DownloadServerDB.aspx";
+                string downURL = @"https://www.sync-service.example/App/AJAX/DownloadServerDB.aspx";
                 string requstUrl = downURL + "?UserID=" + userId;
                 //下载文件
                 string result = asc.DownFile(requstUrl, dbPath);

@@ -233,9 +233,9 @@ namespace SolraTro.Phone
 					// A zero start point marks "no press recorded": MouseUp resets it to (0,0), so
 					// a drag only starts after a MouseDown inside the list body.
 					if ((ptDragStart.X == 0 && ptDragStart.Y == 0)) return;
-					// Both axes must move at least 3 pixels before a drag starts. A move of (10,
-					// 1) is ignored because the Y distance is under 3.
-					if ((Math.Abs(e.X - ptDragStart.X) < 3 || Math.Abs(e.Y - ptDragStart.Y) < 3)) return;
+					// The pointer must move at least 3 pixels on either axis before a drag starts.
+					// A move of (1, 2) is ignored.
+					if ((Math.Abs(e.X - ptDragStart.X) < 3 && Math.Abs(e.Y - ptDragStart.Y) < 3)) return;
 					
 					if (ucWorkType.lstViewWorkType.AllowDrop)
 					{

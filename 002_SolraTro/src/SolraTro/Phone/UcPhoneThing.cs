@@ -231,9 +231,8 @@ namespace SolraTro.Phone
                 if (ptDragStart.X == 0 && ptDragStart.Y == 0) return;
 
                 // A press still counts as a click unless the pointer has moved at least 3 pixels
-                // on both axes, so a purely horizontal or vertical move never starts a drag. For
-                // example, from (10,10) to (20,11) the Y delta is 1, so no drag starts.
-                if (Math.Abs(e.X - this.ptDragStart.X) < 3 || Math.Abs(e.Y - this.ptDragStart.Y) < 3) return;
+                // on either axis. For example, from (10,10) to (11,12) no drag starts.
+                if (Math.Abs(e.X - this.ptDragStart.X) < 3 && Math.Abs(e.Y - this.ptDragStart.Y) < 3) return;
 
                 if (this.ucWorkType.lstViewWorkType.AllowDrop)
                 {
